@@ -1,0 +1,3 @@
+namespace alraFen.liveChord.liveLib.Classes
+{
+}

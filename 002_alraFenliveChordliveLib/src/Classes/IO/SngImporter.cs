@@ -1,0 +1,7 @@
+using alraFen.liveChord.liveLib.Data;
+using AppLimit.CloudComputing.SharpBox;
+
+
+namespace alraFen.liveChord.liveLib.Classes.IO
+{
+}

@@ -1,0 +1,6 @@
+namespace alraFen.liveChord.liveLib.Classes
+{
+	public class RegistryHelper
+	{
+	}
+}
