@@ -92,7 +92,7 @@ namespace alraFen.liveChord.UI.Forms
 
             var result = Common.songData.GetSMTPConfig();
 
-            if (result != null && result.Status == DBCommandStatus.Ok && result.HasResults)
+            if (result != null && result.Status == DBCommandStatus.Success && result.HasResults)
             {
                 this.smtpConfig = result.Results[0] as SmtpConfig;
             }
@@ -113,7 +113,7 @@ namespace alraFen.liveChord.UI.Forms
                     {
                         result = Common.songData.GetSMTPConfig();
 
-                        if (result != null && result.Status == DBCommandStatus.Ok && result.HasResults)
+                        if (result != null && result.Status == DBCommandStatus.Success && result.HasResults)
                         {
                             this.smtpConfig = result.Results[0] as SmtpConfig;
                         }

@@ -555,7 +555,7 @@ namespace alraFen.liveChord.liveLib.Classes
 			{
 				DB_Result result = songData.GetQuickMessages();
 
-				if (result != null && result.Status == DB_Status.OK && result.HasResults)
+				if (result != null && result.Status == DBCommandStatus.Success && result.HasResults)
 				{
 					// Cleared only after a successful query, so a failed load keeps the previous
 					// messages.

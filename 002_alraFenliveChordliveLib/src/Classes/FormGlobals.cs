@@ -27,7 +27,10 @@ namespace alraFen.liveChord.liveLib.Classes
         LowerThird, UpperThird, 
         LowerLeft, LowerRight,
         UpperLeft, UpperRight,
-        TopCenter, MiddleCenter
+        TopCenter, MiddleCenter,
+        BottomCenter, BottomLeft,
+        BeneathTitle, BeneathTitleRight,
+        StatusBar, Middle
     }
 
     public enum SearchAlphabetMode { Index, Filter }

@@ -7,6 +7,15 @@ namespace alraFen.liveChord.liveLib.Classes
 		public string Message { get; set; }
 
 		/// <summary>
+		/// The numbered quick-message slots.
+		/// </summary>
+		public enum Messages
+		{
+			MESSAGE_001 = 1, MESSAGE_002, MESSAGE_003, MESSAGE_004, MESSAGE_005,
+			MESSAGE_006, MESSAGE_007, MESSAGE_008, MESSAGE_009, MESSAGE_010
+		}
+
+		/// <summary>
 		/// Gives -1 for both numbers and an empty message.
 		/// </summary>
 		public QuickMessage() : this( -1, -1, "" )

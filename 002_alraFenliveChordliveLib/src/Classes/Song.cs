@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Windows.Forms;
 using alraFen.liveChord.liveLib.Data;
-using alraFen.liveChord.liveLib.Classes.Auth;
 
 namespace alraFen.liveChord.liveLib.Classes
 {

@@ -15,9 +15,9 @@ namespace alraFen.liveChord.liveLib.Classes
         public enum SearchType
         {
             /// <summary>
-            /// Indicates it's a LIKE search
+            /// Indicates it's a LIKE search for a value contained anywhere
             /// </summary>
-            Like,
+            Contains,
             /// <summary>
             /// Indicates it's an exact search
             /// </summary>
@@ -61,7 +61,7 @@ namespace alraFen.liveChord.liveLib.Classes
         /// Defaults to an empty LIKE term with no value.
         /// </summary>
         public SongSearchParameter()
-            : this("", "", null, SearchType.Like)
+            : this("", "", null, SearchType.Contains)
         { }
 
         public SongSearchParameter(SearchType searchType)
@@ -69,7 +69,7 @@ namespace alraFen.liveChord.liveLib.Classes
         { }
 
         public SongSearchParameter(string parameterColumnName, string parameterName, object parameterValue)
-            : this(parameterColumnName, parameterName, parameterValue, SearchType.Like)
+            : this(parameterColumnName, parameterName, parameterValue, SearchType.Contains)
         { }
 
         public SongSearchParameter(string parameterColumnName, string parameterName, object parameterValue, SearchType searchType)

@@ -10,8 +10,6 @@ namespace alraFen.liveChord.liveLib.Data
 {
     public partial class SQLiteData
     {
-        private SQLiteConnection dbConn;
-        private SQLiteTransaction transaction;
 
         #region Quick Messages
 

@@ -9,8 +9,6 @@ namespace alraFen.liveChord.liveLib.Data
 {
     public partial class SQLiteData
     {
-        private SQLiteConnection dbConn = null;
-        private SQLiteTransaction transaction = null;
 
         #region Private methods
 

@@ -14,8 +14,6 @@ namespace alraFen.liveChord.liveLib.Data
     {
         #region Data Members
 
-        private SQLiteConnection dbConn;
-        private SQLiteTransaction transaction;
         
         #endregion
 

@@ -11,8 +11,6 @@ namespace alraFen.liveChord.liveLib.Data
 {
 	public partial class SQLiteData
 	{
-		private SQLiteConnection dbConn;
-		private SQLiteTransaction transaction;
 
 		/// <summary>
 		/// A null or empty name returns null, not an empty result. When the name matches several

@@ -1,5 +1,4 @@
 using System;
-using System.Windows;
 using System.Data.SQLite;
 using System.Collections.Generic;
 using alraFen.liveChord.liveLib.Classes;
@@ -8,7 +7,6 @@ namespace alraFen.liveChord.liveLib.Data
 {
 	public partial class SQLiteData
 	{
-		private SQLiteConnection dbConn;
 
 		/// <summary>
 		/// Returns null rather than an empty list when the States table has no rows, so callers

@@ -16,12 +16,8 @@ namespace alraFen.liveChord.liveLib.Data
         /// The schema version this code produces. It is compared by exact string equality with the
         /// "DB_Version" config item, so "2.4" and "2.40" count as different versions.
         /// </summary>
-        private const string CurrentDbVersion = "2.4";
 
-        private SQLiteConnectionStringBuilder connBldr;
 
-        private SQLiteConnection dbConn;
-        private string OldDbFile;
 
 
         #region Public Methods 
@@ -103,7 +99,7 @@ namespace alraFen.liveChord.liveLib.Data
                        DB_Result drLoader = GetConfigItem("DB_Version");
                         if (drLoader != null)
                         {
-                            if (drLoader.Status == DB_Result_Status.OK)
+                            if (drLoader.Status == DBCommandStatus.Success)
                             {
                                 if (drLoader.HasResults)
                                 {

@@ -16,7 +16,6 @@ namespace alraFen.liveChord.liveLib.Data
     public partial class SQLiteData
     {
         #region Imposta oggetti privati
-        SQLiteConnection dbConn;
 
         #endregion
         #region Advanced Functions

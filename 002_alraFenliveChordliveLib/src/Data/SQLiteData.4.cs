@@ -1,6 +1,5 @@
 using System;
 using alraFen.liveChord.liveLib.Classes;
-using alraFen.liveChord.liveLib.Security;
 using System.Data.SQLite;
 using System.IO;
 using System.Windows.Forms;
@@ -10,15 +9,12 @@ namespace alraFen.liveChord.liveLib.Data
     public partial class SQLiteData
     {
         // The is the database connection
-        private SQLiteConnection dbConn;
 
         // This represent the return type of data inserted into text fields
-        private string SingleReturn;
         /// <summary>
         /// These hold the return sequences placed between lines of stored text, one return and two
         /// returns. The song bodies below are built from them.
         /// </summary>
-        private string DoubleReturn;
 
         /// <summary>
         /// Populates the database with its default data for the given version

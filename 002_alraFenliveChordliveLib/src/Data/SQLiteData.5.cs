@@ -2,15 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
 using alraFen.liveChord.liveLib.Classes.Presentation;
-using alraFen.liveChord.liveLib.Classes.Printing;
 using alraFen.liveChord.liveLib.Classes;
 
 namespace alraFen.liveChord.liveLib.Data
 {
     public partial class SQLiteData
     {
-        private System.Data.SQLite.SQLiteConnection dbConn;
-        private System.Data.SQLite.SQLiteTransaction transaction;
 
 
         /// <summary>

@@ -10,7 +10,6 @@ using System.IO;
 using System.Data.SQLite;
 using alraFen.liveChord.liveLib.Classes;
 using System.ComponentModel;
-using alraFen.DirectoryProperties;
 
 namespace alraFen.liveChord.liveLib.Data
 {
@@ -19,10 +18,7 @@ namespace alraFen.liveChord.liveLib.Data
 
         #region local variables
 
-        private SQLiteConnection dbConn;
-        private SQLiteCommand dbCommand;
 
-        private SQLiteTransaction transaction = null;
 
         #endregion
 

@@ -12,13 +12,10 @@ namespace alraFen.liveChord.liveLib.Data
         /// Shared connection used by every method in this class that is not given one; it must be
         /// open before any of them run.
         /// </summary>
-        private SQLiteConnection dbConn; //Database Connection
-        private SQLiteCommand dbCommand; //Database Command
         /// <summary>
         /// When set, write methods enlist their commands in this transaction; when null they run in
         /// SQLite's autocommit mode.
         /// </summary>
-        private SQLiteTransaction transaction;
         
         /// <summary>
         /// Inserts one attachment row and returns it re-read from the database, so the result

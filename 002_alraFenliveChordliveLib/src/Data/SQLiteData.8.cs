@@ -9,9 +9,6 @@ namespace alraFen.liveChord.liveLib.Data
 {
     public partial class SQLiteData
     {
-        private SQLiteConnection dbConn;
-        private SQLiteCommand dbCommand;
-        private SQLiteTransaction transaction;
 
         /// <summary>
         /// Returns the variant with this key as the single item in Results. Only the first row is

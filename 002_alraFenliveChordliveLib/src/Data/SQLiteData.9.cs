@@ -10,8 +10,6 @@ namespace alraFen.liveChord.liveLib.Data
     public partial class SQLiteData
     {
         #region Class variables/Properties
-        private SQLiteConnection dbConn;
-        private SQLiteTransaction transaction;
 
         #endregion
 

@@ -9,7 +9,6 @@ using System.Data.SQLite;
 
 using Common = alraFen.liveChord.liveLib.Classes.Common;
 using Logger = alraFen.liveChord.liveLib.Classes.Logger;
-using Registry = alraFen.liveChord.liveLib.Classes.Registry;
 using SongAttachment = alraFen.liveChord.liveLib.Classes.SongAttachment;
 using SongAttachmentFormat = alraFen.liveChord.liveLib.Classes.SongAttachmentFormat;
 using SongAttachmentType = alraFen.liveChord.liveLib.Classes.SongAttachmentType;

@@ -229,7 +229,7 @@ namespace alraFen.liveChord.liveLib.Classes.IO
                 PdfWriter writer = PdfWriter.GetInstance(document, new FileStream(fullFilePath, FileMode.Create));
 
                 // Set the pdf version to 1.4
-                writer.SetPdfVersion(PdfWriter.PDF_VERSION_1_4);
+                writer.SetPdfVersion(PdfWriter.PdfVersion14);
                 document.Open();
 
                 PdfContentByte cb = writer.DirectContent;
