@@ -21,6 +21,18 @@ namespace liveChord.Tests
             return folder;
         }
 
+        /// <summary>
+        /// Starts the program's initialisation on an empty home folder, as a first start does.
+        /// </summary>
+        public static void StartOnEmptyHome()
+        {
+            string home = NewFolder();
+            Environment.SetEnvironmentVariable("HOME", home);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, ".config"));
+            Common.songData = null;
+            alraFen.liveChord.Program.Initialize();
+        }
+
         public static SQLiteData NewDatabase()
         {
             string folder = NewFolder();

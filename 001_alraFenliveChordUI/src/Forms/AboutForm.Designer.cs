@@ -5,6 +5,7 @@ namespace alraFen.liveChord.UI.Forms
         private System.ComponentModel.IContainer components;
         private Telerik.WinControls.UI.RadTitleBar radTitleBar1;
         private alraFen.liveChord.UI.Controls.GlassButton btnOK;
+        private alraFen.liveChord.UI.Controls.GlassButton btnCancel;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.Panel panel3;
@@ -38,6 +39,7 @@ namespace alraFen.liveChord.UI.Forms
             this.components = new System.ComponentModel.Container();
             this.radTitleBar1 = new Telerik.WinControls.UI.RadTitleBar();
             this.btnOK = new alraFen.liveChord.UI.Controls.GlassButton();
+            this.btnCancel = new alraFen.liveChord.UI.Controls.GlassButton();
             this.panel1 = new System.Windows.Forms.Panel();
             this.panel2 = new System.Windows.Forms.Panel();
             this.panel3 = new System.Windows.Forms.Panel();
@@ -230,6 +232,7 @@ namespace alraFen.liveChord.UI.Forms
             // panel3
             // 
             this.panel3.Controls.Add(this.btnOK);
+            this.panel3.Controls.Add(this.btnCancel);
             this.panel3.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panel3.Location = new System.Drawing.Point(0, 258);
             this.panel3.Name = "panel3";
@@ -240,18 +243,31 @@ namespace alraFen.liveChord.UI.Forms
             // 
             this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnOK.ForeColor = System.Drawing.Color.Black;
-            this.btnOK.Location = new System.Drawing.Point(351, 8);
+            this.btnOK.Location = new System.Drawing.Point(270, 8);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 25);
             this.btnOK.TabIndex = 0;
             this.btnOK.Text = "OK";
             this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             // 
+            // btnCancel
+            // 
+            this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnCancel.ForeColor = System.Drawing.Color.Black;
+            this.btnCancel.Location = new System.Drawing.Point(351, 8);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(75, 25);
+            this.btnCancel.TabIndex = 1;
+            this.btnCancel.Text = "Cancel";
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
+            // 
             // AboutForm
             // 
+            this.AcceptButton = this.btnOK;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.DimGray;
+            this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(440, 300);
             this.Controls.Add(this.panel1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;

@@ -72,6 +72,7 @@ namespace alraFen.liveChord.UI.Forms
             this.lvAddressBook.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
+            this.lvAddressBook.BackColor = System.Drawing.Color.White;
             this.lvAddressBook.ImageList = this.imageList1;
             this.lvAddressBook.Location = new System.Drawing.Point(12, 30);
             this.lvAddressBook.Name = "lvAddressBook";
