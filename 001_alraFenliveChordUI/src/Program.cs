@@ -20,6 +20,8 @@ namespace alraFen.liveChord
         [STAThread]
         static void Main()
         {
+            // Mono's WebBrowser takes its HTML engine from this setting (stubs/WebEngine).
+            Environment.SetEnvironmentVariable("MONO_BROWSER_ENGINE", "webkit");
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 

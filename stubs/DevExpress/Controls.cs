@@ -1,6 +1,7 @@
 // Stand-in for DevExpress.XtraEditors.XtraScrollableControl and GroupControl (DevExpress
 // WinForms), built on the Windows Forms Panel and GroupBox.
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
@@ -50,13 +51,23 @@ namespace DevExpress.XtraEditors
 	/// <summary>
 	/// A captioned frame around other controls.
 	/// </summary>
-	public class GroupControl : GroupBox
+	public class GroupControl : GroupBox, ISupportInitialize
 	{
 		private UserLookAndFeel lookAndFeel = new UserLookAndFeel();
 
 		public UserLookAndFeel LookAndFeel
 		{
 			get { return lookAndFeel; }
+		}
+
+		public void BeginInit()
+		{
+			SuspendLayout();
+		}
+
+		public void EndInit()
+		{
+			ResumeLayout();
 		}
 	}
 }

@@ -1,6 +1,7 @@
 // Stand-in for DevExpress.XtraTab (XtraTabControl, XtraTabPage) from DevExpress WinForms, built
 // on the Windows Forms TabControl and TabPage.
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 
@@ -39,7 +40,7 @@ namespace DevExpress.XtraTab
 		}
 	}
 
-	public class XtraTabControl : TabControl
+	public class XtraTabControl : TabControl, ISupportInitialize
 	{
 		private XtraTabPageCollection tabPages;
 		private UserLookAndFeel lookAndFeel = new UserLookAndFeel();
@@ -82,6 +83,16 @@ namespace DevExpress.XtraTab
 					pendingPage = value;
 				}
 			}
+		}
+
+		public void BeginInit()
+		{
+			SuspendLayout();
+		}
+
+		public void EndInit()
+		{
+			ResumeLayout();
 		}
 
 		internal void SelectPending()

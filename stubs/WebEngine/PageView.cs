@@ -86,8 +86,8 @@ namespace Mono.WebKit
 		static readonly Regex TagPattern = new Regex(@"<!--.*?-->|<(/?)([a-zA-Z][a-zA-Z0-9]*)([^>]*)>", RegexOptions.Singleline);
 		static readonly Regex AttributePattern = new Regex(@"([a-zA-Z-]+)\s*=\s*(?:'([^']*)'|""([^""]*)""|([^\s>]+))");
 		static readonly Regex RulePattern = new Regex(@"([^{}]+)\{([^}]*)\}");
-		static readonly string[] BlockTags = { "p", "div", "pre", "center", "h1", "h2", "h3", "h4", "h5", "h6", "ul", "ol", "li" };
-		static readonly string[] InlineTags = { "span", "font", "b", "strong", "i", "em", "u", "a" };
+		static readonly string[] BlockTags = { "p", "div", "pre" };
+		static readonly string[] InlineTags = { "span", "font", "b", "strong" };
 		const int PageMargin = 8;
 
 		readonly Dictionary<string, Dictionary<string, string>> css = new Dictionary<string, Dictionary<string, string>>();
@@ -323,7 +323,7 @@ namespace Mono.WebKit
 				{
 					rows.Add(new List<Block>());
 				}
-				else if ((t.Name == "td" || t.Name == "th") && !t.End)
+				else if (t.Name == "td" && !t.End)
 				{
 					if (rows.Count == 0)
 					{
@@ -377,7 +377,7 @@ namespace Mono.WebKit
 		{
 			Style style = parent.Copy();
 			style.Pre |= t.Name == "pre";
-			style.Bold |= t.Name == "b" || t.Name == "strong" || (t.Name.Length == 2 && t.Name[0] == 'h');
+			style.Bold |= t.Name == "b" || t.Name == "strong";
 			if (css.TryGetValue(t.Name, out var rules))
 			{
 				Apply(style, rules);

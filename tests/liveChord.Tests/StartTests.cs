@@ -24,7 +24,7 @@ namespace liveChord.Tests
 
         static string Html(MainForm form)
         {
-            return Common.chordPro.ToHTML(form.CurrentSong, form.Display.ShowChords);
+            return ((WebBrowser)form.Controls.Find("songBrowser", true)[0]).DocumentText;
         }
 
         [Fact]

@@ -29,6 +29,7 @@ namespace liveChord.Tests
             string home = NewFolder();
             Environment.SetEnvironmentVariable("HOME", home);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, ".config"));
+            Environment.SetEnvironmentVariable("MONO_BROWSER_ENGINE", "webkit");
             Common.songData = null;
             alraFen.liveChord.Program.Initialize();
         }

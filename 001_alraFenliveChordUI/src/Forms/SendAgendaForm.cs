@@ -327,6 +327,7 @@ namespace alraFen.liveChord.UI.Forms
             }
 
             smtpClient = new SmtpClient(strHost);
+            smtpClient.EnableSsl = this.smtpConfig.UseSSL;
 
             // -1 means no port was configured, so the SmtpClient default is kept.
             if (nPort != -1)
