@@ -91,10 +91,11 @@ namespace liveChord.Tests
 
             using (MainForm form = new MainForm())
             {
-                Song song = AddToLibrary(form, Import(path));
+                IOResult result = Import(path);
+                Song song = (Song)result.Results.Single();
                 Assert.Equal(new object[] { "Amazing Grace", "Traditional", "G", 88, "John Newton", "Hymns", "Public domain" },
                     new object[] { song.Title, song.SubTitle, song.SongKey, song.Tempo, song.Artist, song.AlbumName, song.Copyright });
-                Assert.Equal("[G]Amazing [C]grace how [G]sweet" + System.Environment.NewLine, song.Body);
+                Assert.Equal("[G]Amazing [C]grace how [G]sweet" + System.Environment.NewLine, AddToLibrary(form, result).Body);
             }
         }
 

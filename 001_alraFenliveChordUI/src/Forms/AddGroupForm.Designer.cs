@@ -124,6 +124,7 @@ namespace alraFen.liveChord.UI.Forms
             // 
             // clbMembers
             // 
+            this.clbMembers.BackColor = System.Drawing.Color.White;
             this.clbMembers.Dock = System.Windows.Forms.DockStyle.Fill;
             this.clbMembers.Name = "clbMembers";
             this.clbMembers.TabIndex = 2;

@@ -167,6 +167,15 @@ namespace alraFen.liveChord.UI.Forms
             this.lbSongs.EndUpdate();
         }
 
+        /// <summary>
+        /// Brings the main window forward at the library's search box, to open a song.
+        /// </summary>
+        public void ShowSongLibrary()
+        {
+            this.Activate();
+            this.txtSearch.Focus();
+        }
+
         public Song CurrentSong
         {
             get { return this.currSong; }
@@ -304,9 +313,25 @@ namespace alraFen.liveChord.UI.Forms
                     continue;
                 }
 
+                // A chart package's importer has already stored its songs.
+                if (song.SongID > 0)
+                {
+                    opened = song;
+                    continue;
+                }
+
                 if (String.IsNullOrEmpty(song.Body))
                 {
                     song.Body = result.Result as string;
+                    // An .rtf file comes from the text importer as RTF markup: the song takes its text.
+                    if (song.Body != null && song.Body.StartsWith(@"{\rtf"))
+                    {
+                        using (RichTextBox rtf = new RichTextBox())
+                        {
+                            rtf.Rtf = song.Body;
+                            song.Body = rtf.Text;
+                        }
+                    }
                 }
 
                 DB_Result added = Common.songData.AddSong(song, true, false);

@@ -189,6 +189,7 @@ namespace alraFen.liveChord.UI.Forms
             this.openSongToolStripMenuItem2.Name = "openSongToolStripMenuItem2";
             this.openSongToolStripMenuItem2.Size = new System.Drawing.Size(142, 22);
             this.openSongToolStripMenuItem2.Text = "Open Song...";
+            this.openSongToolStripMenuItem2.Click += new System.EventHandler(this.openSongToolStripMenuItem2_Click);
             // 
             // cmsSongEdit
             // 
@@ -206,6 +207,7 @@ namespace alraFen.liveChord.UI.Forms
             this.closeToolStripMenuItem2.Name = "closeToolStripMenuItem2";
             this.closeToolStripMenuItem2.Size = new System.Drawing.Size(142, 22);
             this.closeToolStripMenuItem2.Text = "Close";
+            this.closeToolStripMenuItem2.Click += new System.EventHandler(this.closeToolStripMenuItem2_Click);
             // 
             // pnlMainInside
             // 

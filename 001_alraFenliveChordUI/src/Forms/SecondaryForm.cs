@@ -617,6 +617,18 @@ namespace alraFen.liveChord.UI.Forms
 
         #region events
 
+        private void openSongToolStripMenuItem2_Click(object sender, EventArgs e)
+        {
+            var mf = Common.MainForm as MainForm;
+
+            if (mf != null) mf.ShowSongLibrary();
+        }
+
+        private void closeToolStripMenuItem2_Click(object sender, EventArgs e)
+        {
+            this.closeSong();
+        }
+
         private void clockTimer_Tick(object sender, EventArgs e)
         {
             // Updated once a second, in the current culture's short time format.

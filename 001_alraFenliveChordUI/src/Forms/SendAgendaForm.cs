@@ -247,10 +247,10 @@ namespace alraFen.liveChord.UI.Forms
             {
                 try
                 {
-                    // One progress step per ReportProgress call: two fixed status steps, one per
+                    // One progress step per ReportProgress call: three fixed status steps, one per
                     // song and one per individual contact, with group members counted one by one.
-                    // For example, 3 songs, one contact and a group of 4 gives 2 + 3 + 5 = 10.
-                    int progressMax = 2;
+                    // For example, 3 songs, one contact and a group of 4 gives 3 + 3 + 5 = 11.
+                    int progressMax = 3;
 
                     progressMax += this.songSet != null && this.songSet.Songs != null ? this.songSet.Songs.Count : 0;
 
@@ -880,7 +880,7 @@ namespace alraFen.liveChord.UI.Forms
         {
             this.progressBar.Value = this.progressBar.Minimum;
             this.progressBar.Visible = false;
-            this.lblProgress.Visible = false;
+            this.lblProgress.Visible = this.lblProgress.Tag != null;
             this.btnCancel.Text = "Close";
             // Runs after success, failure or cancel alike, removing the PDFs created in DoWork.
             Common.CleanUpTempFiles();

@@ -171,7 +171,7 @@ namespace alraFen.liveChord.liveLib.Classes.IO
 				if ( !result.Successful )
 				{
 					result.Successful = false;
-					result.Comments = comException.Data + "\n" + comException.Message + "\n";
+					result.Comments = comException.Message + "\n";
 					result.Result = "";
 				}
 			}

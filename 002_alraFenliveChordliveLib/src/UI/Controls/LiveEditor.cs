@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Text;
 using System.Windows.Forms;
 
 namespace alraFen.liveChord.liveLib.UI.Controls
@@ -15,27 +14,15 @@ namespace alraFen.liveChord.liveLib.UI.Controls
         /// </summary>
         public void InsertTextAsRtf(string text, Font font, RtfColor color)
         {
-            Color c = Color.FromName(color.ToString());
-            StringBuilder rtf = new StringBuilder();
-
-            rtf.Append(@"{\rtf1\ansi\deff0{\fonttbl{\f0\fnil " + font.Name + ";}}");
-            rtf.Append(@"{\colortbl ;\red" + c.R + @"\green" + c.G + @"\blue" + c.B + ";}");
-            rtf.Append(@"\f0\cf1\fs" + (int)Math.Round(font.SizeInPoints * 2));
-            if (font.Bold) rtf.Append(@"\b");
-            if (font.Italic) rtf.Append(@"\i");
-            if (font.Underline) rtf.Append(@"\ul");
-            rtf.Append(" ");
-
-            foreach (char ch in text.Replace("\r\n", "\n"))
-            {
-                if (ch == '\n') rtf.Append(@"\par ");
-                else if (ch == '\\' || ch == '{' || ch == '}') rtf.Append("\\" + ch);
-                else if (ch > 127) rtf.Append(@"\u" + (int)ch + "?");
-                else rtf.Append(ch);
-            }
-
-            rtf.Append("}");
-            this.SelectedRtf = rtf.ToString();
+            // The text goes in through SelectedText and then takes the font and colour: Mono's
+            // RichTextBox puts SelectedRtf at the wrong place.
+            int start = this.SelectionStart;
+            text = text.Replace("\r\n", "\n");
+            this.SelectedText = text;
+            this.Select(start, text.Length);
+            this.SelectionFont = font;
+            this.SelectionColor = Color.FromName(color.ToString());
+            this.Select(start + text.Length, 0);
         }
     }
 }
