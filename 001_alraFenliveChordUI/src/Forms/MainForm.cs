@@ -386,7 +386,7 @@ namespace alraFen.liveChord.UI.Forms
 
             if (this.currSongSet != null && this.currSongSet.Songs.Count > 0)
             {
-                this.ShowSong(this.songList1.SetSelectedSong(0));
+                this.ShowSong(this.songList1.SetSelectedSong(1));
             }
         }
 

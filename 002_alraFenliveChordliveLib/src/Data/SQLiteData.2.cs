@@ -12,11 +12,6 @@ namespace alraFen.liveChord.liveLib.Data
     public partial class SQLiteData
     {
         
-        /// <summary>
-        /// The schema version this code produces. It is compared by exact string equality with the
-        /// "DB_Version" config item, so "2.4" and "2.40" count as different versions.
-        /// </summary>
-
 
 
 

@@ -8,14 +8,6 @@ namespace alraFen.liveChord.liveLib.Data
 {
     public partial class SQLiteData
     {
-        // The is the database connection
-
-        // This represent the return type of data inserted into text fields
-        /// <summary>
-        /// These hold the return sequences placed between lines of stored text, one return and two
-        /// returns. The song bodies below are built from them.
-        /// </summary>
-
         /// <summary>
         /// Populates the database with its default data for the given version
         /// </summary>

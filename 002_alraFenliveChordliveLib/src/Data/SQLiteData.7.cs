@@ -8,14 +8,6 @@ namespace alraFen.liveChord.liveLib.Data
 {
     public partial class SQLiteData
     {
-        /// <summary>
-        /// Shared connection used by every method in this class that is not given one; it must be
-        /// open before any of them run.
-        /// </summary>
-        /// <summary>
-        /// When set, write methods enlist their commands in this transaction; when null they run in
-        /// SQLite's autocommit mode.
-        /// </summary>
         
         /// <summary>
         /// Inserts one attachment row and returns it re-read from the database, so the result
