@@ -71,6 +71,10 @@ namespace alraFen.liveChord
             Common.chordPro = new ChordPro();
             Common.LoadQuickMessages();
 
+            // The media player sets the volume on the Core Audio endpoint from Vista on (the audio
+            // stand-ins give that endpoint elsewhere), and through the XP mixer before.
+            Common.IsVistaOrAbove = Environment.OSVersion.Platform != PlatformID.Win32NT || Environment.OSVersion.Version.Major >= 6;
+
             SplashScreen.UdpateStatusText("Loading displays...");
             LoadDisplays();
             LoadFormats();

@@ -27,6 +27,7 @@ namespace alraFen.liveChord.UI.Forms
             this.mnuLargerFont = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuSmallerFont = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuAddAttachment = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuMetronome = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuCloseSong = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuSetList = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuOpenSetList = new System.Windows.Forms.ToolStripMenuItem();
@@ -115,6 +116,7 @@ namespace alraFen.liveChord.UI.Forms
             this.mnuLargerFont,
             this.mnuSmallerFont,
             this.mnuAddAttachment,
+            this.mnuMetronome,
             this.mnuCloseSong});
             this.mnuSong.Name = "mnuSong";
             this.mnuSong.Text = "&Song";
@@ -141,6 +143,12 @@ namespace alraFen.liveChord.UI.Forms
             this.mnuAddAttachment.Name = "mnuAddAttachment";
             this.mnuAddAttachment.Text = "Add &attachment...";
             this.mnuAddAttachment.Click += new System.EventHandler(this.mnuAddAttachment_Click);
+            // 
+            // mnuMetronome
+            // 
+            this.mnuMetronome.Name = "mnuMetronome";
+            this.mnuMetronome.Text = "&Metronome";
+            this.mnuMetronome.Click += new System.EventHandler(this.mnuMetronome_Click);
             // 
             // mnuCloseSong
             // 
@@ -292,23 +300,23 @@ namespace alraFen.liveChord.UI.Forms
             this.pnlBottom.Controls.Add(this.lblStatus);
             this.pnlBottom.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.pnlBottom.Name = "pnlBottom";
-            this.pnlBottom.Size = new System.Drawing.Size(1000, 70);
+            this.pnlBottom.Size = new System.Drawing.Size(1000, 76);
             // 
             // mediaControler1
             // 
             this.mediaControler1.Location = new System.Drawing.Point(3, 3);
             this.mediaControler1.Name = "mediaControler1";
-            this.mediaControler1.Size = new System.Drawing.Size(355, 48);
+            this.mediaControler1.Size = new System.Drawing.Size(415, 56);
             // 
             // mediaTrackBar1
             // 
-            this.mediaTrackBar1.Location = new System.Drawing.Point(365, 15);
+            this.mediaTrackBar1.Location = new System.Drawing.Point(425, 17);
             this.mediaTrackBar1.Name = "mediaTrackBar1";
             this.mediaTrackBar1.Size = new System.Drawing.Size(400, 20);
             // 
             // metronome1
             // 
-            this.metronome1.Location = new System.Drawing.Point(780, 14);
+            this.metronome1.Location = new System.Drawing.Point(840, 16);
             this.metronome1.Name = "metronome1";
             this.metronome1.Size = new System.Drawing.Size(110, 23);
             // 
@@ -358,6 +366,7 @@ namespace alraFen.liveChord.UI.Forms
         private System.Windows.Forms.ToolStripMenuItem mnuLargerFont;
         private System.Windows.Forms.ToolStripMenuItem mnuSmallerFont;
         private System.Windows.Forms.ToolStripMenuItem mnuAddAttachment;
+        private System.Windows.Forms.ToolStripMenuItem mnuMetronome;
         private System.Windows.Forms.ToolStripMenuItem mnuCloseSong;
         private System.Windows.Forms.ToolStripMenuItem mnuSetList;
         private System.Windows.Forms.ToolStripMenuItem mnuOpenSetList;

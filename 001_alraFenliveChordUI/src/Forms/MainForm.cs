@@ -44,6 +44,8 @@ namespace alraFen.liveChord.UI.Forms
             }
             this.mnuKey.DropDownItems.Add("NN", null, this.mnuKeyItem_Click);
 
+            // The extra displays add their metronomes to this window's as they are made.
+            Common.MainForm = this;
             foreach (Display display in Common.htDisplays.Values)
             {
                 if (!display.Primary)
@@ -201,6 +203,7 @@ namespace alraFen.liveChord.UI.Forms
             this.metronome1.Stop();
             this.metronome1.BeatsPerMinute = song.Tempo > 0 ? song.Tempo : Common.DefaultTempo;
             this.metronome1.Timing = song.Timing;
+            this.mnuMetronome.Checked = song.MetronomeOn;
             if (song.MetronomeOn)
             {
                 this.metronome1.Start();
@@ -217,10 +220,8 @@ namespace alraFen.liveChord.UI.Forms
                 item.Muted = attachment.Muted;
                 this.mediaControler1.addAttachment(item);
             }
-            if (this.mediaControler1.HasAttachments)
-            {
-                this.mediaControler1.SelectAttachment(0);
-            }
+            // Selects the first attachment, which applies its start volume; an empty list selects nothing.
+            this.mediaControler1.SelectAttachment(0);
 
             foreach (SecondaryForm secondaryForm in this.secondaryForms)
             {
@@ -236,6 +237,7 @@ namespace alraFen.liveChord.UI.Forms
             this.mnuKey.Text = "Key";
             this.songBrowser.DocumentText = "<html><body bgcolor='black'></body></html>";
             this.metronome1.Stop();
+            this.mnuMetronome.Checked = false;
             this.mediaControler1.clearAttachmentList();
 
             foreach (SecondaryForm secondaryForm in this.secondaryForms)
@@ -485,6 +487,13 @@ namespace alraFen.liveChord.UI.Forms
         private void mnuCloseSetList_Click(object sender, EventArgs e)
         {
             this.CloseSongSet();
+        }
+
+        private void mnuMetronome_Click(object sender, EventArgs e)
+        {
+            this.mnuMetronome.Checked = !this.mnuMetronome.Checked;
+            if (this.mnuMetronome.Checked) { this.metronome1.Start(); }
+            else { this.metronome1.Stop(); }
         }
 
         private void mnuCloseSong_Click(object sender, EventArgs e)

@@ -309,7 +309,7 @@ namespace alraFen.liveChord.UI.Forms
                 if (song.MetronomeOn) { this.metronome1.Start(); }
                 else { this.metronome1.Stop(); }
 
-                this.metronome1.Visible = true;
+                this.metronome1.Visible = this.Display.ShowMetronome;
             }           
 
             this.pnlDesktop.Controls.Remove(this.pbDesktopImage);

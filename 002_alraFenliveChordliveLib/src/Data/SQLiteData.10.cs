@@ -87,7 +87,8 @@ namespace alraFen.liveChord.liveLib.Data
                                 // AddQuickMessage returns -1 when the insert fails. In that case
                                 // the slot stays missing from Results instead of showing a message
                                 // that has no row behind it.
-                                if (this.AddQuickMessage(newQuickMessage, false) > -1)
+                                newQuickMessage.MessageID = this.AddQuickMessage(newQuickMessage, false);
+                                if (newQuickMessage.MessageID > -1)
                                 {
                                     result.Results.Add(newQuickMessage);
                                 }

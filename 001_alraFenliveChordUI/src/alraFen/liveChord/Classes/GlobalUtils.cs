@@ -227,7 +227,7 @@ namespace alraFen.liveChord.Classes
             {
                 int output = InstallFont(fontPath);
                 // These codes come from InstallFont(string): -3 means the file is missing, -2
-                // means the path is empty, and any other negative value means registration failed.
+                // means the path is empty, and 0 or any other negative value means registration failed.
                 if (output == -3)
                 {
                     result.Successful = false;
@@ -238,7 +238,7 @@ namespace alraFen.liveChord.Classes
                     result.Successful = false;
                     result.Message = "No path specified to save the font.";
                 }
-                else if (output < 0)
+                else if (output < 1)
                 {
                     result.Successful = false;
                     result.Message = "An error occurred installing font " + System.IO.Path.GetFileName(fontPath) + ".";
