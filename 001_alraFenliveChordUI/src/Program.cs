@@ -24,6 +24,11 @@ namespace alraFen.liveChord
             Environment.SetEnvironmentVariable("MONO_BROWSER_ENGINE", "webkit");
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            Application.ThreadException += (sender, e) =>
+            {
+                Logger.WriteToLog(e.Exception);
+                MessageBox.Show(e.Exception.Message, "liveChord", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            };
 
             try
             {

@@ -39,6 +39,8 @@ namespace liveChord.Tests
             timer.Start();
             open();
             timer.Dispose();
+            Common.OptionsForm.Dispose();
+            Common.OptionsForm = null;
             if (failure != null) throw new Exception("Options", failure);
         }
 

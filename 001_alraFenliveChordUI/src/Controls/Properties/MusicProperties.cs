@@ -110,7 +110,7 @@ namespace alraFen.liveChord.UI.Controls.Properties
 
             // Initialize the UI.
             lblSongSectionExample.Text = "Example:   CHORUS       soc       eoc" + Environment.NewLine + Environment.NewLine +
-                                            "The Start and End tags tell liveChord where each Section" +
+                                            "The Start and End tags tell liveChord where each Section " +
                                             "begins and ends.  Each Song Section should have unique Start and End tags.";
 
 

@@ -205,6 +205,7 @@ namespace alraFen.liveChord.UI.Controls.Properties
             }
             else
             {
+                returnVal = false;
                 alraFen.liveChord.liveLib.Classes.Logger.WriteToLog(errMessage);
                 MessageBox.Show("Failed to save one or more Presentation properties." + Environment.NewLine
                     + "Refer to the log file located at " + Common.logFile + Environment.NewLine
