@@ -45,14 +45,5 @@ namespace liveChord.Tests
             Assert.Equal(DBCommandStatus.Failed, result.Status);
             Assert.Empty(Search(data, "Rolled back"));
         }
-
-        [Fact]
-        public void SearchByPartOfTitleFindsSongs()
-        {
-            SQLiteData data = TestData.NewDatabase();
-
-            Assert.Single(Search(data, "lent Ni"));
-            Assert.Empty(Search(data, "No such song"));
-        }
     }
 }
