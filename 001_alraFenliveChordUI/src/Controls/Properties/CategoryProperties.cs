@@ -42,6 +42,10 @@ namespace alraFen.liveChord.UI.Controls.Properties {
 			dgvAttachmentTypes.AutoGenerateColumns = false;
 			dgvGenres.AutoGenerateColumns = false;
 			dgvSetListThemes.AutoGenerateColumns = false;
+			dgvSongAttributes.CellEndEdit += delegate { ((BindingSource)dgvSongAttributes.DataSource).EndEdit(); };
+			dgvAttachmentTypes.CellEndEdit += delegate { ((BindingSource)dgvAttachmentTypes.DataSource).EndEdit(); };
+			dgvGenres.CellEndEdit += delegate { ((BindingSource)dgvGenres.DataSource).EndEdit(); };
+			dgvSetListThemes.CellEndEdit += delegate { ((BindingSource)dgvSetListThemes.DataSource).EndEdit(); };
 		}
 
 		/// <summary>
@@ -175,7 +179,9 @@ namespace alraFen.liveChord.UI.Controls.Properties {
 							dgvSongAttributes.CancelEdit();
 							// The row disappears from the grid here; the database sees it on the
 							// next adapter Update, from Validating or SaveSettings.
-							dgvSongAttributes.Rows.Remove(dgvSongAttributes.CurrentRow);
+							DataRowView row = (DataRowView)dgvSongAttributes.CurrentRow.DataBoundItem;
+							dgvSongAttributes.CurrentCell = null;
+							row.Delete();
 						}
 						catch (Exception ex) {
 							Logger.WriteToLog(ex);
@@ -199,7 +205,9 @@ namespace alraFen.liveChord.UI.Controls.Properties {
 							MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
 						try {
 							dgvSetListThemes.CancelEdit();
-							dgvSetListThemes.Rows.Remove(dgvSetListThemes.CurrentRow);
+							DataRowView row = (DataRowView)dgvSetListThemes.CurrentRow.DataBoundItem;
+							dgvSetListThemes.CurrentCell = null;
+							row.Delete();
 						}
 						catch (Exception ex) {
 							Logger.WriteToLog(ex);
@@ -223,7 +231,9 @@ namespace alraFen.liveChord.UI.Controls.Properties {
 							MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
 						try {
 							dgvGenres.CancelEdit();
-							dgvGenres.Rows.Remove(dgvGenres.CurrentRow);
+							DataRowView row = (DataRowView)dgvGenres.CurrentRow.DataBoundItem;
+							dgvGenres.CurrentCell = null;
+							row.Delete();
 						}
 						catch (Exception ex) {
 							Logger.WriteToLog(ex);
@@ -247,7 +257,9 @@ namespace alraFen.liveChord.UI.Controls.Properties {
 							MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
 						try {
 							dgvAttachmentTypes.CancelEdit();
-							dgvAttachmentTypes.Rows.Remove(dgvAttachmentTypes.CurrentRow);
+							DataRowView row = (DataRowView)dgvAttachmentTypes.CurrentRow.DataBoundItem;
+							dgvAttachmentTypes.CurrentCell = null;
+							row.Delete();
 						}
 						catch (Exception ex) {
 							Logger.WriteToLog(ex);

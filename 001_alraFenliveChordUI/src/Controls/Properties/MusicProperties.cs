@@ -126,6 +126,11 @@ namespace alraFen.liveChord.UI.Controls.Properties
             dgvSongTimings.AutoGenerateColumns = false;
 
             dgvSongSections.AutoGenerateColumns = false;
+
+            // A cell edit in the new row ends the row's pending AddNew, so the typed row reaches the
+            // table (Mono's grid does not end it by itself).
+            dgvSongTimings.CellEndEdit += delegate { ((BindingSource)dgvSongTimings.DataSource).EndEdit(); };
+            dgvSongSections.CellEndEdit += delegate { ((BindingSource)dgvSongSections.DataSource).EndEdit(); };
         }
 
         /// <summary>
@@ -246,7 +251,10 @@ namespace alraFen.liveChord.UI.Controls.Properties
 
                         // Removing a bound row only deletes it from the DataTable; the database
                         // row goes at the next Update, from Validating or SaveSettings.
-                        dgvSongTimings.Rows.Remove(dgvSongTimings.CurrentRow);
+                        // With no current cell the grid does not step into its new row (an AddNew).
+                        DataRowView row = (DataRowView)dgvSongTimings.CurrentRow.DataBoundItem;
+                        dgvSongTimings.CurrentCell = null;
+                        row.Delete();
                     }
                     catch (Exception e)
                     {
@@ -284,7 +292,9 @@ namespace alraFen.liveChord.UI.Controls.Properties
                     {
                         dgvSongSections.CancelEdit();
 
-                        dgvSongSections.Rows.Remove(dgvSongSections.CurrentRow);
+                        DataRowView row = (DataRowView)dgvSongSections.CurrentRow.DataBoundItem;
+                        dgvSongSections.CurrentCell = null;
+                        row.Delete();
                     }
                     catch (Exception e)
                     {
