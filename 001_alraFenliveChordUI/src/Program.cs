@@ -35,8 +35,8 @@ namespace alraFen.liveChord
                 SplashScreen.ShowSplashScreen();
                 Initialize();
 
+                // The window registers itself as Common.MainForm before it makes the extra displays.
                 MainForm mainForm = new MainForm();
-                Common.MainForm = mainForm;
                 SplashScreen.CloseForm();
 
                 Application.Run(mainForm);
@@ -179,19 +179,15 @@ namespace alraFen.liveChord
                     systemName = systemName.Substring(0, ndx);
                 }
 
-                Display display = null;
+                Display display = new Display(screen, "Screen " + (i + 1), screen.Primary ? DisplayTypes.Master : DisplayTypes.Slave, true);
                 DB_Result result = Common.songData.GetDisplay(systemName);
                 if (DB_Result.ValidateResult(result) < 1)
                 {
-                    result = Common.songData.AddDisplay(new Display(screen, "Screen " + (i + 1), screen.Primary ? DisplayTypes.Master : DisplayTypes.Slave, true), true);
+                    result = Common.songData.AddDisplay(display, true);
                 }
                 if (DB_Result.ValidateResult(result) > 0)
                 {
-                    display = result.Results[0] as Display;
-                }
-                if (display == null)
-                {
-                    display = new Display(screen, "Screen " + (i + 1), screen.Primary ? DisplayTypes.Master : DisplayTypes.Slave, true);
+                    display = result.Results[0] as Display ?? display;
                 }
 
                 display.Bounds = screen.Bounds;
