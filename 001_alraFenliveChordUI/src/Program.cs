@@ -126,6 +126,7 @@ namespace alraFen.liveChord
             Common.DBVersion = Common.GetConfigValue("DB_Version");
             Common.DefaultTheme = Common.GetConfigValue("DefaultTheme");
             Common.DefaultTiming = Common.GetConfigValue("DefaultTiming");
+            Common.DefaultGenre = Common.GetConfigValue("DefaultGenre");
             Common.DefaultTempo = Utils.getInt32Value(Common.GetConfigValue("DefaultTempo"), Common.DefaultTempo);
             Common.DefaultKey = Common.GetConfigValue("DefaultKey");
             Common.DefaultShowMetronome = Utils.getBoolValue(Common.GetConfigValue("DefaultMetronome"), Common.DefaultShowMetronome);

@@ -1,7 +1,9 @@
 // Stand-in for CoreAudioApi (the Windows Vista+ Core Audio wrapper: MMDeviceEnumerator, MMDevice,
 // AudioEndpointVolume). The default render endpoint is the in-memory device of Stubs.Audio; setting
-// its master level or mute notifies every AudioEndpointVolume, as the Windows endpoint does.
+// its master level or mute notifies every AudioEndpointVolume afterwards, as the Windows endpoint
+// does.
 using System;
+using System.Threading;
 using Stubs.Audio;
 
 namespace CoreAudioApi
@@ -71,11 +73,18 @@ namespace CoreAudioApi
 			set { AudioLine.Master.Mute = value; }
 		}
 
+		/// <summary>
+		/// Like the Windows endpoint, notifies after the change has returned: through the changing
+		/// thread's SynchronizationContext (a window's message loop), or else on a pool thread.
+		/// </summary>
 		private void master_Changed(object sender, EventArgs e)
 		{
-			if (OnVolumeNotification != null)
+			AudioEndpointVolumeNotificationDelegate notify = OnVolumeNotification;
+			if (notify != null)
 			{
-				OnVolumeNotification(new AudioVolumeNotificationData(AudioLine.Master.Level, AudioLine.Master.Mute));
+				AudioVolumeNotificationData data = new AudioVolumeNotificationData(AudioLine.Master.Level, AudioLine.Master.Mute);
+				SynchronizationContext context = SynchronizationContext.Current ?? new SynchronizationContext();
+				context.Post(delegate { notify(data); }, null);
 			}
 		}
 	}

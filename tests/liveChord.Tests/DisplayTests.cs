@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using alraFen.liveChord.Classes;
@@ -93,6 +94,17 @@ namespace liveChord.Tests
                 Assert.Contains(">G#m<", Find<WebBrowser>(extra, "songBrowser").DocumentText);
                 Assert.Equal("B", Find<MenuStrip>(extra, "keyMenuStrip").Items[0].Text);
                 Assert.Equal(form.CurrentSong.Copyright, Find<CopyrightPanel>(extra, "copyrightPanel").Copyright);
+
+                // A click in the extra display's own set list shows that song there.
+                Find<WebBrowser>(extra, "songBrowser").ContextMenuStrip.Items["closeToolStripMenuItem2"].PerformClick();
+                Assert.Equal("", Find<Label>(extra, "lblTitleBarCaption").Text);
+                Find<SongList>(extra, "songList1").Controls.Find("pnlButtons", true)[0].Controls.OfType<SongListButton>().First().PerformClick();
+                Assert.Equal("Silent Night", Find<Label>(extra, "lblTitleBarCaption").Text);
+
+                // Closing the set list closes its song on every display.
+                ((ToolStripMenuItem)form.MainMenuStrip.Items["mnuSetList"]).DropDownItems["mnuCloseSetList"].PerformClick();
+                Assert.Null(form.CurrentSong);
+                Assert.Equal("", Find<Label>(extra, "lblTitleBarCaption").Text);
             }
         }
 
@@ -104,14 +116,18 @@ namespace liveChord.Tests
             {
                 using (MainForm form = Start())
                 {
-                    QuickMessage message = Common.QuickMessages.Values.Cast<QuickMessage>().OrderBy(m => m.MessageNumber).First();
-                    message.Message = "Coffee after the service";
-                    Assert.Equal(1, Common.songData.UpdateQuickMessage(message).NumRecordsAffected);
-                    Common.LoadQuickMessages();
+                    // The ten slots GetQuickMessages keeps, each seeded once.
+                    Assert.Equal(Enumerable.Range(0, 10), Common.QuickMessages.Keys.Cast<int>().OrderBy(n => n));
+                    Assert.Equal(10, Common.songData.GetQuickMessages().Results.Count);
                     Common.MessagePopupDuration = 300;
 
+                    // The first slot's text is typed in its box in the Messages menu, and Enter saves it.
                     ToolStripMenuItem menu = (ToolStripMenuItem)form.MainMenuStrip.Items["mnuMessages"];
-                    Assert.Equal(Common.QuickMessages.Count, menu.DropDownItems.Count);
+                    ToolStripTextBox text = (ToolStripTextBox)((ToolStripMenuItem)menu.DropDownItems[0]).DropDownItems[0];
+                    text.Text = "Coffee after the service";
+                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(text.TextBox, new object[] { new KeyEventArgs(Keys.Enter) });
+                    Assert.Equal("Coffee after the service", ((QuickMessage)Common.QuickMessages[0]).Message);
+                    Assert.Equal("0. Coffee after the service", menu.DropDownItems[0].Text);
                     menu.DropDownItems[0].PerformClick();
 
                     SecondaryForm extra = ExtraDisplay();
@@ -158,16 +174,24 @@ namespace liveChord.Tests
                 AudioEndpointVolume device = new MMDeviceEnumerator().GetDefaultAudioEndpoint(EDataFlow.eRender, ERole.eMultimedia).AudioEndpointVolume;
                 Assert.Equal(0.7f, device.MasterVolumeLevelScalar, 3);
 
+                // With AutoSaveVolumeChange off, only "Save as start volume" keeps a level.
+                Common.AutoSaveVolumeChange = false;
                 VolumeControler volume = Find<VolumeControler>(player, "volumeControler1");
                 volume.VolumeLevel = 35;
                 volume.ContextMenuStrip.Items["tsmSaveAsStartVolume"].PerformClick();
                 volume.VolumeLevel = 90;
                 Assert.Equal(0.9f, device.MasterVolumeLevelScalar, 3);
+                WaitFor(() => false, 200);
 
                 form.ShowSong(Common.songData.GetSong(song.SongID));
                 Assert.Equal(35, form.CurrentSong.SongAttachments.Single().StartVolume);
-                Assert.Equal(35, player.VolumeLevel);
+                Assert.True(WaitFor(() => player.VolumeLevel == 35, 3000));
                 Assert.Equal(0.35f, device.MasterVolumeLevelScalar, 3);
+
+                // With it on, as it is seeded, the level moved to is kept.
+                Common.AutoSaveVolumeChange = true;
+                volume.VolumeLevel = 60;
+                Assert.True(WaitFor(() => Common.songData.GetSong(song.SongID).SongAttachments.Single().StartVolume == 60, 3000));
             }
         }
 

@@ -94,6 +94,27 @@ namespace liveChord.Tests
         }
 
         [Fact]
+        public void ThemeDeletedWithTheDeleteButtonIsGoneAfterSave()
+        {
+            TestData.StartOnEmptyHome();
+            // Answers the page's question with Yes.
+            Timer yes = new Timer { Interval = 100 };
+            yes.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) f.DialogResult = DialogResult.Yes; };
+
+            WhileOpen(() => GlobalUtils.ShowOptionsForm("Properties", "Categories/Attributes", "tpSetListThemes", null), settings =>
+            {
+                DataGridView themes = Find<DataGridView>(settings, "dgvSetListThemes");
+                themes.CurrentCell = themes.Rows.Cast<DataGridViewRow>().Single(r => "Easter".Equals(r.Cells["colAgendaThemeName"].Value)).Cells["colAgendaThemeName"];
+                yes.Start();
+                Find<Button>(settings, "btnDeleteTheme").PerformClick();
+                yes.Stop();
+                Find<Button>(settings, "btnSave").PerformClick();
+            });
+
+            Assert.DoesNotContain(Common.songData.AgendaThemes, t => t.AgendaThemeName == "Easter");
+        }
+
+        [Fact]
         public void DefaultGenresComeBackAfterTheyWereDeleted()
         {
             TestData.StartOnEmptyHome();

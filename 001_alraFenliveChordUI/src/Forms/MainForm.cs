@@ -12,6 +12,7 @@ using alraFen.liveChord.liveLib.Classes.Presentation;
 using alraFen.liveChord.liveLib.Data;
 using alraFen.liveChord.liveLib.UI.Forms;
 using alraFen.liveChord.UI.Controls;
+using media_player.Events;
 
 namespace alraFen.liveChord.UI.Forms
 {
@@ -33,16 +34,10 @@ namespace alraFen.liveChord.UI.Forms
             this.metronome1.IsMaster = true;
             this.mediaControler1.MediaTracker = this.mediaTrackBar1;
             this.mediaControler1.SetStartVolume += new MediaControler.SetStartVolumeDelegate(this.mediaControler1_SetStartVolume);
+            this.mediaControler1.AfterVolumeChanged += new MediaControler.AfterVolumeChangedDelegate(this.mediaControler1_AfterVolumeChanged);
             this.songList1.SongItemClicked += new SongList.SongItemDelegate(this.songList1_SongItemClicked);
 
-            foreach (Scale scale in Common.Scales)
-            {
-                if (scale.Key.KeyIndex != -1)
-                {
-                    this.mnuKey.DropDownItems.Add(scale.Key.KeyName, null, this.mnuKeyItem_Click);
-                }
-            }
-            this.mnuKey.DropDownItems.Add("NN", null, this.mnuKeyItem_Click);
+            AddKeyItems(this.mnuKey, this.mnuKeyItem_Click);
 
             // The extra displays add their metronomes to this window's as they are made.
             Common.MainForm = this;
@@ -61,6 +56,21 @@ namespace alraFen.liveChord.UI.Forms
             this.SearchLibrary("");
             this.LoadPlugins();
             this.CloseSong();
+        }
+
+        /// <summary>
+        /// Fills a key menu with the keys of Common.Scales and "NN", the Nashville numbers.
+        /// </summary>
+        public static void AddKeyItems(ToolStripMenuItem keyMenu, EventHandler click)
+        {
+            foreach (Scale scale in Common.Scales)
+            {
+                if (scale.Key.KeyIndex != -1)
+                {
+                    keyMenu.DropDownItems.Add(scale.Key.KeyName, null, click);
+                }
+            }
+            keyMenu.DropDownItems.Add("NN", null, click);
         }
 
         #region ILiveChordForm
@@ -88,8 +98,15 @@ namespace alraFen.liveChord.UI.Forms
 
             foreach (QuickMessage message in Common.QuickMessages.Values.Cast<QuickMessage>().OrderBy(m => m.MessageNumber))
             {
-                ToolStripItem item = this.mnuMessages.DropDownItems.Add(message.MessageNumber + ". " + message.Message, null, this.mnuMessageItem_Click);
+                ToolStripMenuItem item = (ToolStripMenuItem)this.mnuMessages.DropDownItems.Add(message.MessageNumber + ". " + message.Message, null, this.mnuMessageItem_Click);
                 item.Tag = message;
+
+                // The slot's text is typed here; Enter saves it.
+                ToolStripTextBox text = new ToolStripTextBox();
+                text.Text = message.Message;
+                text.Tag = message;
+                text.KeyDown += new KeyEventHandler(this.mnuMessageText_KeyDown);
+                item.DropDownItems.Add(text);
             }
         }
 
@@ -394,6 +411,7 @@ namespace alraFen.liveChord.UI.Forms
 
         private void CloseSongSet()
         {
+            this.CloseSong();
             this.currSongSet = null;
             this.songList1.Song_Set = null;
 
@@ -455,6 +473,20 @@ namespace alraFen.liveChord.UI.Forms
         private void mnuMessageItem_Click(object sender, EventArgs e)
         {
             this.ShowMessage(((QuickMessage)((ToolStripItem)sender).Tag).Message);
+        }
+
+        private void mnuMessageText_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+            {
+                ToolStripTextBox text = (ToolStripTextBox)sender;
+                QuickMessage message = (QuickMessage)text.Tag;
+                message.Message = text.Text;
+                this.mnuMessages.HideDropDown();
+
+                Common.songData.UpdateQuickMessage(message);
+                Common.LoadQuickMessages();
+            }
         }
 
         private void mnuOpenSetListItem_Click(object sender, EventArgs e)
@@ -579,6 +611,7 @@ namespace alraFen.liveChord.UI.Forms
         /// </summary>
         private void UpdateSong(Song song)
         {
+            Common.KeyWords = Common.songData.GetKeyWords();
             this.ShowSong(song ?? this.currSong);
         }
 
@@ -621,6 +654,20 @@ namespace alraFen.liveChord.UI.Forms
                     attachment.StartVolume = songAttachmentItem.StartVolume;
                     attachment.Muted = songAttachmentItem.Muted;
                 }
+            }
+        }
+
+        /// <summary>
+        /// With AutoSaveVolumeChange on, a new volume becomes the start volume of the attachment
+        /// it was set for.
+        /// </summary>
+        private void mediaControler1_AfterVolumeChanged(object sender, VolumeEventArgs e)
+        {
+            SongAttachment attachment = this.currSong == null ? null : this.currSong.SongAttachments.FirstOrDefault(a => a.AttachmentID == e.SongAttachmentID);
+            if (Common.AutoSaveVolumeChange && attachment != null)
+            {
+                attachment.StartVolume = e.VolumeLevel;
+                Common.songData.UpdateSongAttachmentVolume(e.SongID, e.SongAttachmentID, e.VolumeLevel, attachment.Muted);
             }
         }
 

@@ -54,6 +54,8 @@ namespace alraFen.liveChord.UI.Forms
         public SecondaryForm(Display display)
         {
             this.InitializeComponent();
+            this.songList1.SongItemClicked += new UI.Controls.SongList.SongItemDelegate(this.songList1_SongItemClicked);
+            MainForm.AddKeyItems(this.keyMenu, this.keyMenuItem_Click);
 
             try
             {
@@ -627,6 +629,16 @@ namespace alraFen.liveChord.UI.Forms
         private void closeToolStripMenuItem2_Click(object sender, EventArgs e)
         {
             this.closeSong();
+        }
+
+        private void songList1_SongItemClicked(object sender, EventArgs e, Song song)
+        {
+            this.SetSong(song);
+        }
+
+        private void keyMenuItem_Click(object sender, EventArgs e)
+        {
+            this.SetSongKey(((ToolStripItem)sender).Text);
         }
 
         private void clockTimer_Tick(object sender, EventArgs e)

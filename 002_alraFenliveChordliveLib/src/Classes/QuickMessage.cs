@@ -7,11 +7,11 @@ namespace alraFen.liveChord.liveLib.Classes
 		public string Message { get; set; }
 
 		/// <summary>
-		/// The numbered quick-message slots.
+		/// The numbered quick-message slots, 0 to 9 as SQLiteData.GetQuickMessages keeps them.
 		/// </summary>
 		public enum Messages
 		{
-			MESSAGE_001 = 1, MESSAGE_002, MESSAGE_003, MESSAGE_004, MESSAGE_005,
+			MESSAGE_001 = 0, MESSAGE_002, MESSAGE_003, MESSAGE_004, MESSAGE_005,
 			MESSAGE_006, MESSAGE_007, MESSAGE_008, MESSAGE_009, MESSAGE_010
 		}
 

@@ -504,6 +504,7 @@ namespace alraFen.liveChord.liveLib.Data
                 }
 
                 dataAdapter = new SQLiteDataAdapter(cmd);
+                dataAdapter.RowUpdated += ResetFailedCommand;
                 // The command builder attaches itself to the adapter. This gives it insert, update
                 // and delete commands, so a later adapter.Update can write grid edits back to
                 // KeyWords.

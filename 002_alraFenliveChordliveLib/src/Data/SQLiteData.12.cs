@@ -384,6 +384,7 @@ namespace alraFen.liveChord.liveLib.Data
                }
 
                 sda = new SQLiteDataAdapter(cmd);
+                sda.RowUpdated += ResetFailedCommand;
 
                 // Just specifiying this class makes the update function work...
                 // There seems to be a dependency on this class in the binding source.
@@ -1034,6 +1035,7 @@ namespace alraFen.liveChord.liveLib.Data
                 }
 
                 sda = new SQLiteDataAdapter(cmd);
+                sda.RowUpdated += ResetFailedCommand;
 
                 // Just specifiying this class makes the update function work...
                 // There seems to be a dependency on this class in the binding source.

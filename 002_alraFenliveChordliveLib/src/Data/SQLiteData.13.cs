@@ -456,6 +456,7 @@ namespace alraFen.liveChord.liveLib.Data
 					cmd.Transaction = transaction;
 				}
 				da = new SQLiteDataAdapter(cmd);
+				da.RowUpdated += ResetFailedCommand;
 				// The command builder is tied to the adapter so it can create the INSERT, UPDATE
 				// and DELETE commands when edits to the table are saved through da.Update. It must
 				// exist before any save, even though it is never read here.

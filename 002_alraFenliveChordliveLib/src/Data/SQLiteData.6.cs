@@ -496,6 +496,7 @@ namespace alraFen.liveChord.liveLib.Data
                 if (transaction != null) songsCmd.Transaction = transaction;
 
                 songsDataAdapter = new SQLiteDataAdapter(songsCmd);
+                songsDataAdapter.RowUpdated += ResetFailedCommand;
                 // The command builder attaches to the adapter and generates insert, update and
                 // delete commands, so edits to the returned table can later be saved through the
                 // returned adapter.

@@ -298,6 +298,7 @@ namespace alraFen.liveChord.liveLib.Data
 				// The command builder attached to the adapter generates insert, update and delete
 				// commands, so the returned adapter can write form edits back with Update.
 				da = new SQLiteDataAdapter(cmd);
+				da.RowUpdated += ResetFailedCommand;
 				SQLiteCommandBuilder cmdBuilder = new SQLiteCommandBuilder(da);
 				da.Fill(dataTable);
 

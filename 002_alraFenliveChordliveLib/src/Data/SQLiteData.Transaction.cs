@@ -34,6 +34,20 @@ namespace alraFen.liveChord.liveLib.Data
             }
         }
 
+        /// <summary>
+        /// The adapters of the bindable tables reset a command whose row failed to save: a
+        /// statement left as it failed answers every later save with "bad parameter or other API
+        /// misuse".
+        /// </summary>
+        static void ResetFailedCommand(object sender, System.Data.Common.RowUpdatedEventArgs e)
+        {
+            SQLiteCommand cmd = e.Command as SQLiteCommand;
+            if (e.Errors != null && cmd != null)
+            {
+                cmd.Reset(false, true);
+            }
+        }
+
         #endregion
 
         /// <summary>

@@ -42,10 +42,35 @@ namespace alraFen.liveChord.UI.Controls.Properties {
 			dgvAttachmentTypes.AutoGenerateColumns = false;
 			dgvGenres.AutoGenerateColumns = false;
 			dgvSetListThemes.AutoGenerateColumns = false;
-			dgvSongAttributes.CellEndEdit += delegate { ((BindingSource)dgvSongAttributes.DataSource).EndEdit(); };
-			dgvAttachmentTypes.CellEndEdit += delegate { ((BindingSource)dgvAttachmentTypes.DataSource).EndEdit(); };
-			dgvGenres.CellEndEdit += delegate { ((BindingSource)dgvGenres.DataSource).EndEdit(); };
-			dgvSetListThemes.CellEndEdit += delegate { ((BindingSource)dgvSetListThemes.DataSource).EndEdit(); };
+			EndNewRowEdits(dgvSongAttributes);
+			EndNewRowEdits(dgvAttachmentTypes);
+			EndNewRowEdits(dgvGenres);
+			EndNewRowEdits(dgvSetListThemes);
+		}
+
+		/// <summary>
+		/// Mono's grid adds a row to the table when its new row is only visited, and it never ends
+		/// the new row's edit when a value is typed. As on .NET, a typed value ends the edit, so the
+		/// row reaches the table, and a row added without typing is taken out again once the grid
+		/// has moved on.
+		/// </summary>
+		internal static void EndNewRowEdits(DataGridView grid) {
+			bool typing = false;
+			grid.CellValueChanged += delegate {
+				typing = true;
+				((BindingSource)grid.DataSource).EndEdit();
+				typing = false;
+			};
+			grid.DataSourceChanged += delegate {
+				((DataTable)((BindingSource)grid.DataSource).DataSource).RowChanged += (sender, e) => {
+					if (e.Action == DataRowAction.Add && !typing) {
+						grid.BeginInvoke((MethodInvoker)delegate {
+							if (e.Row.RowState == DataRowState.Added) { e.Row.Table.Rows.Remove(e.Row); }
+							((BindingSource)grid.DataSource).ResetBindings(false);
+						});
+					}
+				};
+			};
 		}
 
 		/// <summary>
@@ -178,10 +203,12 @@ namespace alraFen.liveChord.UI.Controls.Properties {
 							// Drops any open cell edit before the row is removed.
 							dgvSongAttributes.CancelEdit();
 							// The row disappears from the grid here; the database sees it on the
-							// next adapter Update, from Validating or SaveSettings.
+							// next adapter Update, from Validating or SaveSettings, which Save
+							// runs once the page is dirty.
 							DataRowView row = (DataRowView)dgvSongAttributes.CurrentRow.DataBoundItem;
 							dgvSongAttributes.CurrentCell = null;
 							row.Delete();
+							this.IsDirty = true;
 						}
 						catch (Exception ex) {
 							Logger.WriteToLog(ex);
@@ -208,6 +235,7 @@ namespace alraFen.liveChord.UI.Controls.Properties {
 							DataRowView row = (DataRowView)dgvSetListThemes.CurrentRow.DataBoundItem;
 							dgvSetListThemes.CurrentCell = null;
 							row.Delete();
+							this.IsDirty = true;
 						}
 						catch (Exception ex) {
 							Logger.WriteToLog(ex);
@@ -234,6 +262,7 @@ namespace alraFen.liveChord.UI.Controls.Properties {
 							DataRowView row = (DataRowView)dgvGenres.CurrentRow.DataBoundItem;
 							dgvGenres.CurrentCell = null;
 							row.Delete();
+							this.IsDirty = true;
 						}
 						catch (Exception ex) {
 							Logger.WriteToLog(ex);
@@ -260,6 +289,7 @@ namespace alraFen.liveChord.UI.Controls.Properties {
 							DataRowView row = (DataRowView)dgvAttachmentTypes.CurrentRow.DataBoundItem;
 							dgvAttachmentTypes.CurrentCell = null;
 							row.Delete();
+							this.IsDirty = true;
 						}
 						catch (Exception ex) {
 							Logger.WriteToLog(ex);

@@ -127,10 +127,8 @@ namespace alraFen.liveChord.UI.Controls.Properties
 
             dgvSongSections.AutoGenerateColumns = false;
 
-            // A cell edit in the new row ends the row's pending AddNew, so the typed row reaches the
-            // table (Mono's grid does not end it by itself).
-            dgvSongTimings.CellEndEdit += delegate { ((BindingSource)dgvSongTimings.DataSource).EndEdit(); };
-            dgvSongSections.CellEndEdit += delegate { ((BindingSource)dgvSongSections.DataSource).EndEdit(); };
+            CategoryProperties.EndNewRowEdits(dgvSongTimings);
+            CategoryProperties.EndNewRowEdits(dgvSongSections);
         }
 
         /// <summary>
@@ -250,11 +248,13 @@ namespace alraFen.liveChord.UI.Controls.Properties
                         dgvSongTimings.CancelEdit();
 
                         // Removing a bound row only deletes it from the DataTable; the database
-                        // row goes at the next Update, from Validating or SaveSettings.
+                        // row goes at the next Update, from Validating or SaveSettings, which
+                        // Save runs once the page is dirty.
                         // With no current cell the grid does not step into its new row (an AddNew).
                         DataRowView row = (DataRowView)dgvSongTimings.CurrentRow.DataBoundItem;
                         dgvSongTimings.CurrentCell = null;
                         row.Delete();
+                        this.IsDirty = true;
                     }
                     catch (Exception e)
                     {
@@ -295,6 +295,7 @@ namespace alraFen.liveChord.UI.Controls.Properties
                         DataRowView row = (DataRowView)dgvSongSections.CurrentRow.DataBoundItem;
                         dgvSongSections.CurrentCell = null;
                         row.Delete();
+                        this.IsDirty = true;
                     }
                     catch (Exception e)
                     {
