@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using alraFen.liveChord.Classes;
@@ -121,13 +120,16 @@ namespace liveChord.Tests
                     Assert.Equal(10, Common.songData.GetQuickMessages().Results.Count);
                     Common.MessagePopupDuration = 300;
 
-                    // The first slot's text is typed in its box in the Messages menu, and Enter saves it.
+                    // The first slot's text is typed in its box in the Messages menu, and closing the menu saves it.
                     ToolStripMenuItem menu = (ToolStripMenuItem)form.MainMenuStrip.Items["mnuMessages"];
-                    ToolStripTextBox text = (ToolStripTextBox)((ToolStripMenuItem)menu.DropDownItems[0]).DropDownItems[0];
-                    text.Text = "Coffee after the service";
-                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(text.TextBox, new object[] { new KeyEventArgs(Keys.Enter) });
-                    Assert.Equal("Coffee after the service", ((QuickMessage)Common.QuickMessages[0]).Message);
-                    Assert.Equal("0. Coffee after the service", menu.DropDownItems[0].Text);
+                    ToolStripMenuItem slot = (ToolStripMenuItem)menu.DropDownItems[0];
+                    form.Show();
+                    menu.ShowDropDown();
+                    slot.ShowDropDown();
+                    slot.DropDownItems[0].Text = "Coffee after the service";
+                    menu.HideDropDown();
+                    Assert.True(WaitFor(() => menu.DropDownItems[0].Text == "0. Coffee after the service", 2000));
+                    Assert.Equal("Coffee after the service", Common.songData.GetQuickMessages().Results.Cast<QuickMessage>().Single(m => m.MessageNumber == 0).Message);
                     menu.DropDownItems[0].PerformClick();
 
                     SecondaryForm extra = ExtraDisplay();

@@ -51,7 +51,7 @@ namespace liveChord.Tests
         }
 
         [Fact]
-        public void NewChordColourIsStoredAndRedrawsTheOpenSong()
+        public void NewChordColourAndSectionTagAreStoredAndRedrawTheOpenSong()
         {
             TestData.StartOnEmptyHome();
             Color colour = Color.FromArgb(0x12, 0x34, 0x56);
@@ -69,10 +69,20 @@ namespace liveChord.Tests
                     Find<DevExpress.XtraEditors.ColorEdit>(settings, "ceChordColor").Color = colour;
                     Find<Button>(settings, "btnSave").PerformClick();
                 });
+                // A typed start tag alone marks the page edited; the sample's {soblk:VERSE 1: } no longer starts a section.
+                WhileOpen(options.PerformClick, settings =>
+                {
+                    Select(settings, "Music");
+                    DataGridView sections = Find<DataGridView>(settings, "dgvSongSections");
+                    sections.Rows.Cast<DataGridViewRow>().Single(r => "VERSE".Equals(r.Cells["colKeyWordName"].Value)).Cells["colKeyWordStartValue"].Value = "sov";
+                    Find<Button>(settings, "btnSave").PerformClick();
+                });
 
                 ConfigItem stored = Common.songData.GetConfigItems().Single(c => c.ConfigItemName == "ChordColor");
                 Assert.Equal(colour.ToArgb().ToString(), stored.ConfigItemValue);
-                Assert.Contains("color: #123456", ((WebBrowser)form.Controls.Find("songBrowser", true)[0]).DocumentText);
+                string html = ((WebBrowser)form.Controls.Find("songBrowser", true)[0]).DocumentText;
+                Assert.Contains("color: #123456", html);
+                Assert.DoesNotContain("VERSE 1:", html);
             }
         }
 

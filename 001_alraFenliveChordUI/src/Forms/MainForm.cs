@@ -101,12 +101,13 @@ namespace alraFen.liveChord.UI.Forms
                 ToolStripMenuItem item = (ToolStripMenuItem)this.mnuMessages.DropDownItems.Add(message.MessageNumber + ". " + message.Message, null, this.mnuMessageItem_Click);
                 item.Tag = message;
 
-                // The slot's text is typed here; Enter saves it.
+                // The slot's text is typed here; it is saved when the menu closes (Enter closes it).
                 ToolStripTextBox text = new ToolStripTextBox();
                 text.Text = message.Message;
                 text.Tag = message;
                 text.KeyDown += new KeyEventHandler(this.mnuMessageText_KeyDown);
                 item.DropDownItems.Add(text);
+                item.DropDownClosed += new EventHandler(this.mnuMessageItem_DropDownClosed);
             }
         }
 
@@ -479,13 +480,20 @@ namespace alraFen.liveChord.UI.Forms
         {
             if (e.KeyCode == Keys.Enter)
             {
-                ToolStripTextBox text = (ToolStripTextBox)sender;
-                QuickMessage message = (QuickMessage)text.Tag;
-                message.Message = text.Text;
                 this.mnuMessages.HideDropDown();
+            }
+        }
 
+        private void mnuMessageItem_DropDownClosed(object sender, EventArgs e)
+        {
+            ToolStripTextBox text = (ToolStripTextBox)((ToolStripMenuItem)sender).DropDownItems[0];
+            QuickMessage message = (QuickMessage)text.Tag;
+            if (text.Text != message.Message)
+            {
+                message.Message = text.Text;
                 Common.songData.UpdateQuickMessage(message);
-                Common.LoadQuickMessages();
+                // The menu is rebuilt after it has finished closing.
+                this.BeginInvoke(new MethodInvoker(Common.LoadQuickMessages));
             }
         }
 

@@ -129,6 +129,8 @@ namespace alraFen.liveChord.UI.Controls.Properties
 
             CategoryProperties.EndNewRowEdits(dgvSongTimings);
             CategoryProperties.EndNewRowEdits(dgvSongSections);
+            // An edited section marks the page edited, so Save also redraws the song with the new tags.
+            dgvSongSections.CellValueChanged += delegate { this.IsDirty = true; };
         }
 
         /// <summary>
