@@ -104,7 +104,6 @@ namespace alraFen.liveChord.UI.Forms
                 // The slot's text is typed here; it is saved when the menu closes (Enter closes it).
                 ToolStripTextBox text = new ToolStripTextBox();
                 text.Text = message.Message;
-                text.Tag = message;
                 text.KeyDown += new KeyEventHandler(this.mnuMessageText_KeyDown);
                 item.DropDownItems.Add(text);
                 item.DropDownClosed += new EventHandler(this.mnuMessageItem_DropDownClosed);
@@ -486,8 +485,9 @@ namespace alraFen.liveChord.UI.Forms
 
         private void mnuMessageItem_DropDownClosed(object sender, EventArgs e)
         {
-            ToolStripTextBox text = (ToolStripTextBox)((ToolStripMenuItem)sender).DropDownItems[0];
-            QuickMessage message = (QuickMessage)text.Tag;
+            ToolStripMenuItem item = (ToolStripMenuItem)sender;
+            QuickMessage message = (QuickMessage)item.Tag;
+            ToolStripTextBox text = (ToolStripTextBox)item.DropDownItems[0];
             if (text.Text != message.Message)
             {
                 message.Message = text.Text;
