@@ -94,6 +94,11 @@ namespace liveChord.Tests
                 Assert.Equal("B", Find<MenuStrip>(extra, "keyMenuStrip").Items[0].Text);
                 Assert.Equal(form.CurrentSong.Copyright, Find<CopyrightPanel>(extra, "copyrightPanel").Copyright);
 
+                // A key the extra display already chose still redraws the main window when chosen there.
+                ((ToolStripMenuItem)Find<MenuStrip>(extra, "keyMenuStrip").Items[0]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "G").PerformClick();
+                ((ToolStripMenuItem)((ToolStripMenuItem)form.MainMenuStrip.Items["mnuSong"]).DropDownItems["mnuKey"]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "G").PerformClick();
+                Assert.Contains(">Em<", Find<WebBrowser>(form, "songBrowser").DocumentText);
+
                 // A click in the extra display's own set list shows that song there.
                 Find<WebBrowser>(extra, "songBrowser").ContextMenuStrip.Items["closeToolStripMenuItem2"].PerformClick();
                 Assert.Equal("", Find<Label>(extra, "lblTitleBarCaption").Text);

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using alraFen.liveChord.Classes;
@@ -83,6 +84,8 @@ namespace liveChord.Tests
                 string html = ((WebBrowser)form.Controls.Find("songBrowser", true)[0]).DocumentText;
                 Assert.Contains("color: #123456", html);
                 Assert.DoesNotContain("VERSE 1:", html);
+                // Opening Options logged no application error.
+                Assert.DoesNotContain("error", File.ReadAllText(Common.logFile));
             }
         }
 

@@ -265,11 +265,12 @@ namespace alraFen.liveChord.UI.Forms
 
         /// <summary>
         /// Transposes the open song, to Nashville numbers with "NN", and saves the key on its
-        /// alternate as SecondaryForm.SetSongKey does.
+        /// alternate as SecondaryForm.SetSongKey does. The key shown here is checked, because an
+        /// extra display may already have set this key on the shared song.
         /// </summary>
         public void SetSongKey(string theKey)
         {
-            if (this.currSong == null || this.currSong.TransposeKey == theKey)
+            if (this.currSong == null || this.mnuKey.Text == "Key: " + theKey)
             {
                 return;
             }

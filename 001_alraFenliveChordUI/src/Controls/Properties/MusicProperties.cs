@@ -127,8 +127,8 @@ namespace alraFen.liveChord.UI.Controls.Properties
 
             dgvSongSections.AutoGenerateColumns = false;
 
-            CategoryProperties.EndNewRowEdits(dgvSongTimings);
-            CategoryProperties.EndNewRowEdits(dgvSongSections);
+            GridEdits.EndNewRowEdits(dgvSongTimings);
+            GridEdits.EndNewRowEdits(dgvSongSections);
             // An edited section marks the page edited, so Save also redraws the song with the new tags.
             dgvSongSections.CellValueChanged += delegate { this.IsDirty = true; };
         }
