@@ -1084,9 +1084,9 @@ namespace alraFen.liveChord.UI.Controls
                 // is continued from the new level.
                 newValue = GetMasterVolumeLevel();
 
-                // The last step may go below minVolume; SetLineVolume clamps it, and the final
-                // call below settles the level at zero.
-                if (newValue > minVolume)
+                // The last step may go below the lowest level; SetLineVolume clamps it, and the
+                // final call below settles the level at zero.
+                if (newValue > getSystemVolumeValue(0))
                 {
                     newValue -= fadeAmount;
                     this.SetLineVolume(newValue);
@@ -1120,6 +1120,8 @@ namespace alraFen.liveChord.UI.Controls
                 {
                     fadeStopVolume = songAttachmentItem.StartVolume;
                 }
+
+                fadeStopVolume = getSystemVolumeValue(fadeStopVolume);
 
                 // Same stepping as fade out. A target of 45 gives 45/50 = 0, which is replaced by
                 // a step of 2, so 23 steps of 100 ms and then a final tick.
@@ -1814,12 +1816,12 @@ namespace alraFen.liveChord.UI.Controls
 
         private void tsmSaveAsStartVolume_Click(object sender, EventArgs e)
         {
-            SongAttachmentItem attachedSong = SelectedAttachmentItem.Tag as SongAttachmentItem;
+            SongAttachmentItem attachedSong = SelectedAttachmentItem != null ? SelectedAttachmentItem.Tag as SongAttachmentItem : null;
 
             if (attachedSong != null)
             {
-                // Stores the slider's own level without conversion, together with the mute state.
-                attachedSong.StartVolume = volumeControler1.VolumeLevel;
+                // Stores the slider's level as a percentage, together with the mute state.
+                attachedSong.StartVolume = getVolumeValue(volumeControler1.VolumeLevel);
                 attachedSong.Muted = volumeControler1.Muted;
             }
 
