@@ -299,6 +299,8 @@ namespace alraFen.liveChord.UI.Forms
 
             try
             {
+                result = true;
+
                 // Only the editor on display is saved here. Editors left earlier were saved when
                 // the selection moved.
                 if (this.pnlPropertyPanel.Controls.Count > 0)
