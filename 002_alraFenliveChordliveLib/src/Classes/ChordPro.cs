@@ -228,6 +228,8 @@ namespace alraFen.liveChord.liveLib.Classes
 					{
 						newScale = getScale(toKey);
 					}
+					if (oldScale == null || newScale == null)
+						return chord;
 
 					// A slash chord such as "G/B" is split at '/'. The chord root and the bass
 					// note are then transposed through the same scale index.
@@ -523,7 +525,7 @@ namespace alraFen.liveChord.liveLib.Classes
 				{
 					keyWord = tokens[0].Substring(1, tokens[0].Length - 1).ToLower();
 				}
-				else
+				else if (line.IndexOf('}') > 0)
 				{
 					keyWord = line.Substring(1, line.IndexOf('}')-1).ToLower();
 				}
@@ -972,9 +974,9 @@ namespace alraFen.liveChord.liveLib.Classes
                                 {
                                     if (kToks.Length == 2)
                                     {
-                                        // The closing "}" and the character before it are cut off
-                                        // before the socom text is written as plain text.
-                                        retVal += kToks[1].Substring(0, kToks[1].Length-2) + NewLine;
+                                        // The closing "}" is cut off before the socom text is
+                                        // written as plain text.
+                                        retVal += (kToks[1].EndsWith("}") ? kToks[1].Substring(0, kToks[1].Length-1) : kToks[1]) + NewLine;
                                     }
                                 }
                                 else
@@ -1020,6 +1022,7 @@ namespace alraFen.liveChord.liveLib.Classes
                                             string chord = chordLyPair[0];
                                             string lyric = chordLyPair[1];
                                             lyricsLine += lyric;
+                                            int chordStart = chordLine.Length;
                                             if (editKeyMode == EditKeyMode.Transposed)
                                             {
                                                 if (Common.IsChordGroup(chord))
@@ -1055,9 +1058,10 @@ namespace alraFen.liveChord.liveLib.Classes
                                                 // The chord line is padded by the amount the lyric
                                                 // is longer than the chord. For example, chord "G"
                                                 // over lyric "hello " adds 5 spaces.
-                                                if (lyric.Length > chord.Length)
+                                                int chordShown = chordLine.Length - chordStart;
+                                                if (lyric.Length > chordShown)
                                                 {
-                                                    for (int j = 0; j < (lyric.Length - chord.Length); j++)
+                                                    for (int j = 0; j < (lyric.Length - chordShown); j++)
                                                     {
                                                         chordLine += " ";
                                                     }
@@ -1179,7 +1183,7 @@ namespace alraFen.liveChord.liveLib.Classes
 					}
 					else
 					{
-						int j = i - 1;
+						int j = retVal.Length - 1;
 						// Looks back at most 20 characters for a space or a closing bracket, so
 						// that a break goes at a word or chord boundary instead of mid-word.
 						for (int k = 0; j > 0 && retVal[j] != ' ' && retVal[j] != ']' && k < 20; j--,k++);
@@ -1189,7 +1193,7 @@ namespace alraFen.liveChord.liveLib.Classes
                         charCounter = 0; 
                         // Two line breaks are inserted here. Every chord line rendered later then
                         // stays paired with its own lyric line.
-                        retVal = retVal.Insert(j - 1, Environment.NewLine + Environment.NewLine);
+                        retVal = retVal.Insert(j + 1, Environment.NewLine + Environment.NewLine);
 					}
 				}
 				retVal += line[i];
@@ -1206,8 +1210,10 @@ namespace alraFen.liveChord.liveLib.Classes
         {
             // The body is wrapped at 50 visible characters before conversion, which keeps chord
             // and lyric lines narrow enough for plain-text printing.
+            string originalBody = song.Body;
             song.Body = SplitLine(song.Body, 50);
             string strToPrint = ToRTF(song, editKeyMode);
+            song.Body = originalBody;
 
             if (!String.IsNullOrEmpty(strToPrint))
             {
