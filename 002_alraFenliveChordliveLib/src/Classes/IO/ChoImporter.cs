@@ -306,10 +306,11 @@ namespace alraFen.liveChord.liveLib.Classes.IO
 				lineCount = sbLines.Count;
 				// Each pass walks back from the page end to the nearest directive line and inserts
 				// "{newpage:}" there, so pages start at section boundaries where possible.
-				while ((pageStart+pos) < lineCount) 
+				while ((pos + itemsPerPage) < lineCount) 
 				{
 					// We backup the loop to where we can insert a page directive.
 					bool foundSpot = false;
+					pageEnd = pageStart;
 					
 					// Make sure we don't fall off the list range
 					while (li > pos && !foundSpot) 
@@ -335,6 +336,11 @@ namespace alraFen.liveChord.liveLib.Classes.IO
 						}
 					}
 								
+					// With no directive in the page, break at the page end.
+					if (!foundSpot) {
+						pageStart = pageEnd;
+					}
+
 					// Insert the directive
 					sbLines.Insert(pageStart, "{newpage:}");
 
