@@ -9,15 +9,19 @@ namespace alraFen.liveChord.liveLib.Classes.IO
     /// <summary>
     /// Specifies how an item's data should be interpreted
     /// </summary>
-    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+    [StructLayout(LayoutKind.Explicit, CharSet = CharSet.Unicode)]
     public struct PROPSPEC
     {
         /// <summary>
         /// Holds a PSKIND value: 0 uses lpwstr as the property name, 1 uses propid.
         /// </summary>
+        [FieldOffset(0)]
         public uint ulKind; //PSKIND
+        // propid and lpwstr share one union slot, placed at the 64-bit native offset
+        [FieldOffset(8)]
         public uint propid;
         // LPWSTR
+        [FieldOffset(8)]
         public IntPtr lpwstr;
     }
     public enum PSKIND
