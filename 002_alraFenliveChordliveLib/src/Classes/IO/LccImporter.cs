@@ -540,6 +540,11 @@ namespace alraFen.liveChord.liveLib.Classes.IO
                 }
                 catch (Exception ex)
                 {
+                    for (int i = 0; i < importedFiles.Count; i++)
+                    {
+                        Utils.DeleteFile(importedFiles[i]);
+                    }
+                    Common.songData.Rollback();
                     result.Comments = "Failed to import " + filePath + ".";
                     result.Result = ex.Message;
                 }
@@ -688,10 +693,10 @@ namespace alraFen.liveChord.liveLib.Classes.IO
                                                 try
                                                 {
                                                     // Create a temp file...
-                                                    string tempFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                                                    string tempPath = Path.Combine(tempFolder, productMedia.MediaName + "." + productMedia.MediaType.ToString().ToLower());
+                                                    string tempFolder = Path.GetTempPath();
+                                                    string tempPath = Path.Combine(tempFolder, Guid.NewGuid().ToString("N") + "_" + productMedia.MediaName + "." + productMedia.MediaType.ToString().ToLower());
                                                     // The media name comes from the package, so a name
-                                                    // that resolves outside the Personal folder is
+                                                    // that resolves outside the temp folder is
                                                     // refused.
                                                     if (!IsInsideFolder(tempFolder, tempPath))
                                                     {
