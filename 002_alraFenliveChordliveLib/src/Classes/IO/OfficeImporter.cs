@@ -31,6 +31,7 @@ namespace alraFen.liveChord.liveLib.Classes.IO
             string szContent = "";
 
 			int iCounter = 0;
+			bool songAdded = false;
 
 			//verify file path
 			if ( string.IsNullOrEmpty( filePath ) )
@@ -119,10 +120,13 @@ namespace alraFen.liveChord.liveLib.Classes.IO
 									iProgress = 80;
 
 								bgWorker.ReportProgress( iProgress, "Importing Office document..." );
-								// Cancellation leaves only the inner loop; the song for this chunk
-								// is still built.
+								// Cancellation leaves the inner loop and ends the outer one; the song
+								// for this chunk is still built.
 								if ( bgWorker.CancellationPending )
+								{
+									init = 1;
 									break;
+								}
 
 							}
 							catch ( System.Runtime.InteropServices.COMException comException )
@@ -152,10 +156,13 @@ namespace alraFen.liveChord.liveLib.Classes.IO
 						newSong.Timing = Common.DefaultTiming;
 
 
-						// One song is added per text chunk, so a document with several chunks
-						// gives several songs. Result holds all text collected across chunks so
-						// far.
-						result.Results.Add( newSong );
+						// One song is added per document, at its first text chunk. Result holds
+						// all text collected across chunks so far.
+						if ( !songAdded )
+						{
+							result.Results.Add( newSong );
+							songAdded = true;
+						}
 						result.Successful = true;
 						result.Comments = "Successfully imported " + filePath;
 						result.Result = szContent;
