@@ -33,13 +33,12 @@ namespace alraFen.liveChord.liveLib.Classes
             _key = new Key(key, "", 0, key);
 
             String[] sc = chords.Split(',');
-            // More than 12 entries passes this check but overflows the 12-slot array below and
-            // throws.
+            // More than 12 entries passes this check; only the first 12 fill the array below.
             if (sc == null || sc.Length < 12) return;
 
             _chords = new Chord[12];            
 
-            for(Int32 i = 0; i < sc.Length; i++)
+            for(Int32 i = 0; i < _chords.Length; i++)
             {
                 _chords[i] = new Chord(sc[i].Trim());
             }
