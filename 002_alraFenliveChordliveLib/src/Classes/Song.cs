@@ -152,6 +152,8 @@ namespace alraFen.liveChord.liveLib.Classes
                 sAlbumName = song.sAlbumName;
                 bIsInSongSet = song.bIsInSongSet;
                 lSongAttachments = song.lSongAttachments;
+                sSongNotes = song.sSongNotes;
+                lSongAttributes = song.lSongAttributes;
 
                 // The alternates list is not carried over from the source song. It starts null,
                 // and ApplySongAlternate fills it with just the given alternate, if one is passed.
