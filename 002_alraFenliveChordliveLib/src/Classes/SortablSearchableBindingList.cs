@@ -51,7 +51,7 @@ namespace alraFen.liveChord.liveLib.Classes
                 {
                     T item = this.Items[i];
                     object propValue = propInfo.GetValue(item, null);
-                    if (propValue.Equals(key))
+                    if (object.Equals(propValue, key))
                     {
                         return i;
                     }
@@ -179,12 +179,16 @@ namespace alraFen.liveChord.liveLib.Classes
                     sortedList.Reverse();
                 }
 
-                // Each sorted value is located by Find and swapped into slot i. Example: values
+                // Each sorted value is located from slot i onward and swapped into slot i. Example: values
                 // [C, A, B] sort to [A, B, C]. At i=0, A is found at 1 and swapped, giving [A, C,
                 // B]. At i=1, B is found at 2 and swapped, giving [A, B, C].
                 for (int i = 0; i < this.Count; i++)
                 {
-                    int position = Find(prop.Name, sortedList[i]);
+                    int position = i;
+                    while (!object.Equals(prop.GetValue(base[position]), sortedList[i]))
+                    {
+                        position++;
+                    }
                     if (position != i)
                     {
                         T temp = base[i];
@@ -217,7 +221,7 @@ namespace alraFen.liveChord.liveLib.Classes
                 int i = 0;
                 while (i < unsortedItems.Count)
                 {
-                    position = Find("LastName", unsortedItems[i].GetType().GetProperty("LastName").GetValue(unsortedItems[i], null));
+                    position = IndexOf((T)unsortedItems[i]);
 
                     if (position > 0 && position != i)
                     { //Some items have moved
