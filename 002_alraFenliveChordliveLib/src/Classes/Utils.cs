@@ -497,7 +497,13 @@ namespace alraFen.liveChord.liveLib.Classes
 					string maxFile = "";
 					if ( fileNbrs != null && fileNbrs.Count > 0 )
 					{
-						maxFile = fileNbrs[fileNbrs.Count - 1] as string;
+						int maxNbr = int.MinValue;
+						foreach ( int nbr in fileNbrs.Keys )
+						{
+							if ( nbr > maxNbr )
+								maxNbr = nbr;
+						}
+						maxFile = fileNbrs[maxNbr] as string;
 						if ( maxFile != null )
 							newFileName = Utils.GetNextFileName( Path.GetFileName( maxFile ) );
 					}
