@@ -126,7 +126,7 @@ namespace alraFen.liveChord.liveLib.Data
                             // The loop stops at the first attachment that adds no rows. The count
                             // can then never reach the list size, so the code below rolls back.
                             if (recordsAddedToSongAttachment > 0)
-                                numAttachmentsAdded += recordsAddedToSongAttachment;
+                                numAttachmentsAdded++;
                             else
                                 break;
 
@@ -138,7 +138,10 @@ namespace alraFen.liveChord.liveLib.Data
 
                         // rollback if not all attachments were added
                         else
+                        {
                             Rollback();
+                            returnValue = -1;
+                        }
 
                     }
 
@@ -159,6 +162,8 @@ namespace alraFen.liveChord.liveLib.Data
             catch (Exception exception)
             {
                 // The exception is not rethrown, so the caller sees only the return value.
+                Rollback();
+                returnValue = -1;
                 MessageBox.Show("Unable to save song.\n\n" + exception.Message + "\n\n" + exception.StackTrace);
             }
 
@@ -200,6 +205,7 @@ namespace alraFen.liveChord.liveLib.Data
                     + "ChordSize = @CHORD_SIZE, "
                     + "SegmentTitleSize = @SEGMENT_TITLE_SIZE, "
                     + "SongText = @BODY, "
+                    + "Genre = @GENRE, "
                     + "Copyright = @COPYRIGHT, "
                     + "Copyright2 = @COPYRIGHT2, "
                     + "Copyright3 = @COPYRIGHT3, "
@@ -242,6 +248,7 @@ namespace alraFen.liveChord.liveLib.Data
                 // does not set a column.
                 dbCommand.Parameters.AddWithValue("SONG_ID", song.SongID);
                 // audio info
+                dbCommand.Parameters.AddWithValue("GENRE", song.Genre);
                 dbCommand.Parameters.AddWithValue("COPYRIGHT", song.Copyright);
                 dbCommand.Parameters.AddWithValue("COPYRIGHT2", song.Copyright2);
                 dbCommand.Parameters.AddWithValue("COPYRIGHT3", song.Copyright3);
