@@ -174,6 +174,11 @@ namespace alraFen.liveChord.liveLib.Data
                         }
                     }
                 }
+                if (!String.IsNullOrEmpty(temp))
+                {
+                    result.Status = DBCommandStatus.Failed;
+                    result.Comments = temp;
+                }
             }
             catch (Exception ex)
             {
@@ -301,7 +306,7 @@ namespace alraFen.liveChord.liveLib.Data
 			string sql = "";
 			// The version is parsed before the try. A null or non-numeric version throws straight
 			// to the caller instead of coming back as a Failed result.
-			double versionDouble = Double.Parse(version);
+			double versionDouble = Double.Parse(version, System.Globalization.CultureInfo.InvariantCulture);
 
 			try
 			{
@@ -745,6 +750,7 @@ namespace alraFen.liveChord.liveLib.Data
             }
             catch (Exception ex)
             {
+                Rollback();
                 MessageBox.Show("Unable to save song attachment.\n\n" + ex.Message + "\n\n" + ex.StackTrace);
             }
             return songAttachmentID;
