@@ -209,6 +209,7 @@ namespace alraFen.liveChord.liveLib.Data
                     this.dbCommand.Transaction = this.transaction;
                 }
 
+                this.dbCommand.Parameters.Clear();
                 this.dbCommand.Parameters.AddWithValue("ATTACHMENT_ID", songAttachment.AttachmentID);
                 this.dbCommand.Parameters.AddWithValue("ATTACHMENT_SONG_ID", songAttachment.SongID);
                 this.dbCommand.Parameters.AddWithValue("ATTACHMENT_NAME", songAttachment.AttachmentName);
