@@ -271,7 +271,7 @@ namespace alraFen.liveChord.liveLib.Data
 
                 // The version string must parse as a number: "2.1" gives 2.1, while "2.1a" throws
                 // and is reported as Failed.
-                dbVersion = double.Parse(version);
+                dbVersion = double.Parse(version, System.Globalization.CultureInfo.InvariantCulture);
 
                 // Databases older than 2.1 are not queried at all. The method returns early with
                 // only an explanatory comment and no genre rows.
