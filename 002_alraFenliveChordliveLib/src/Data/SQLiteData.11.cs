@@ -980,11 +980,19 @@ namespace alraFen.liveChord.liveLib.Data
 
                     returnedContactGroup = this.GetContactGroupByID(group.ID);
                     // Commit happens only if the group row can still be read back. Otherwise the
-                    // transaction is left open and null is returned.
+                    // transaction is rolled back and null is returned.
                     if (returnedContactGroup != null)
                     {
                         this.Commit();
                     }
+                    else
+                    {
+                        this.Rollback();
+                    }
+                }
+                else
+                {
+                    this.Rollback();
                 }
             }
             catch (Exception)
