@@ -266,9 +266,8 @@ namespace alraFen.liveChord.liveLib.Data
                     }
 
                     // With no stored row, or a row whose ID is -1, a new row is inserted;
-                    // otherwise the stored row is updated. The UPDATE keys on the ID of the passed
-                    // config, not the stored one, so a caller holding a stale or -1 ID updates no
-                    // rows and gets "No records were affected".
+                    // otherwise the stored row is updated. The UPDATE keys on the ID of the stored
+                    // row, not the one on the passed config.
                     if(config == null || config.AccountID == -1)
                     {
                         sqlCmd = "INSERT INTO [EmailSettings] "
@@ -285,7 +284,7 @@ namespace alraFen.liveChord.liveLib.Data
                                + "WHERE SMTP_Account_ID = @ID";
 
                         cmd.CommandText = sqlCmd;
-                        cmd.Parameters.AddWithValue("ID", smtpConfig.AccountID);
+                        cmd.Parameters.AddWithValue("ID", config.AccountID);
                     }
 
                     cmd.Parameters.AddWithValue("HOST", smtpConfig.Host);
