@@ -105,7 +105,7 @@ namespace alraFen.liveChord.liveLib.Data
 					// empty string is returned.
 					if ( rows == 1 )
 					{
-						szCommand = "SELECT MAX([StateID]) FROM States";
+						szCommand = "SELECT [StateID] FROM States WHERE [StateID] = @STATE_ID";
 						cmd.CommandText = szCommand;
 						object obj = cmd.ExecuteScalar();
 						if ( obj != null )
