@@ -148,6 +148,7 @@ namespace alraFen.liveChord.liveLib.Data
                                             //Upgrade structure
                                             if (strDBVer == "2.1")
                                             {
+                                                SQLiteTransaction spdTrans = dbConn.BeginTransaction();
                                                 try
                                                 {
 
@@ -352,6 +353,7 @@ namespace alraFen.liveChord.liveLib.Data
                                                     // The new version is written only after every
                                                     // statement above has succeeded.
                                                     UpdateConfigItem("DB_Version", CurrentDbVersion.ToString());
+                                                    spdTrans.Commit();
 
 
 
@@ -363,6 +365,7 @@ namespace alraFen.liveChord.liveLib.Data
                                                     // wrapped in a general upgrade error, so Open fails
                                                     // and the caller sees the original exception as
                                                     // InnerException.
+                                                    spdTrans.Rollback();
                                                     Logger.WriteToLog(ex.Message);
                                                     throw new Exception("An error occurred upgrading the liveChord database.", ex);
                                                 }
@@ -370,6 +373,7 @@ namespace alraFen.liveChord.liveLib.Data
                                             else if (strDBVer == "2.2")
                                             {
 
+                                                SQLiteTransaction spdTrans = dbConn.BeginTransaction();
                                                 try {
 
                                                     // The 2.2 layout already has SongAlternate, so this
@@ -492,12 +496,14 @@ namespace alraFen.liveChord.liveLib.Data
                                                     // The version is written last, for the same reason
                                                     // as in the 2.1 branch.
                                                     UpdateConfigItem("DB_Version", CurrentDbVersion.ToString());
+                                                    spdTrans.Commit();
 
                                                 }
                                                 catch (Exception ex)
                                                 {
                                                     // The error is logged and rethrown in the same way
                                                     // as in the 2.1 branch.
+                                                    spdTrans.Rollback();
                                                     Logger.WriteToLog(ex.Message);
                                                     throw new Exception("An error occurred upgrading the liveChord database.", ex);
                                                 }
@@ -506,6 +512,7 @@ namespace alraFen.liveChord.liveLib.Data
                                             else if (strDBVer == "2.3")
                                             {
 
+                                                SQLiteTransaction spdTrans = dbConn.BeginTransaction();
                                                 try
                                                 {
                                                     SQLiteCommand spdCmd = new SQLiteCommand(dbConn);
@@ -521,6 +528,7 @@ namespace alraFen.liveChord.liveLib.Data
                                                     // The version is written only after the ALTER
                                                     // statements succeed.
                                                     UpdateConfigItem("DB_Version", CurrentDbVersion.ToString());
+                                                    spdTrans.Commit();
 
 
 
@@ -529,6 +537,7 @@ namespace alraFen.liveChord.liveLib.Data
                                                 {
                                                     // The error is logged and rethrown in the same way
                                                     // as in the other branches.
+                                                    spdTrans.Rollback();
                                                     Logger.WriteToLog(ex.Message);
                                                     throw new Exception("An error occurred upgrading the liveChord database.", ex);
                                                 }
