@@ -1,6 +1,7 @@
 using System;
 using alraFen.liveChord.liveLib.Classes;
 using System.Data.SQLite;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 
@@ -29,7 +30,7 @@ namespace alraFen.liveChord.liveLib.Data
                 return false;
 
             // Parse out the version
-            double dbVersion = double.Parse(version);
+            double dbVersion = double.Parse(version, CultureInfo.InvariantCulture);
 
             // This should only happen only once when the upgrade happens
             // Reload the below if the version is equal 
@@ -594,6 +595,7 @@ namespace alraFen.liveChord.liveLib.Data
             }
 
             // return our result
+            dbResult = dbVersion >= 2.1;
             return dbResult;
         }
     }
