@@ -137,6 +137,7 @@ namespace alraFen.liveChord.liveLib.Data
             }
             catch (Exception ex)
             {
+                this.Rollback();
                 result.Status = DBCommandStatus.Failed;
                 // The message carries the stack trace as well as the exception text, so it is long
                 // and meant for diagnosis.
@@ -923,7 +924,10 @@ namespace alraFen.liveChord.liveLib.Data
                         if (!strSQL.Contains("WHERE"))
                             strSQL += "WHERE ";
                         else
-                            strSQL += " AND ";
+                        {
+                            int whereNdx = strSQL.IndexOf("WHERE") + 5;
+                            strSQL = strSQL.Substring(0, whereNdx) + " (" + strSQL.Substring(whereNdx) + ") AND ";
+                        }
 
                         strSQL += "SongID in (SELECT SongID FROM SongAttributes sas JOIN SongAttribute sa ON sas.SongAttributeID = sa.SongAttributeID WHERE ";
 
