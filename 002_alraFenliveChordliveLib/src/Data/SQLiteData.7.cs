@@ -18,6 +18,7 @@ namespace alraFen.liveChord.liveLib.Data
         public DB_Result AddSongAttachment (SongAttachment songAttachment, bool showStatus, bool commit)
         {
             DB_Result addSongAttachmentResult = new DB_Result ();
+            bool startedTransaction = false;
 
             try
             {
@@ -47,7 +48,10 @@ namespace alraFen.liveChord.liveLib.Data
                 // The transaction is started after the parameters are bound but before the command
                 // is tied to it, so the transaction check below sees the new transaction.
                 if (commit)
+                {
                     StartTransaction ();
+                    startedTransaction = true;
+                }
 
                 if (transaction != null)
                     dbCommand.Transaction = transaction;
@@ -75,8 +79,7 @@ namespace alraFen.liveChord.liveLib.Data
                         DB_Result getItemResult = GetSongAttachmentByID (itemID);
 
                         // The commit happens only once the new row can be read back. On a failed
-                        // read-back with commit true, the transaction opened above is not ended on
-                        // this path.
+                        // read-back with commit true, the transaction opened above is rolled back.
                         if (DB_Result.ValidateResult (getItemResult) > 0)
                         {
                             if (commit)
@@ -90,6 +93,8 @@ namespace alraFen.liveChord.liveLib.Data
                         {
                             addSongAttachmentResult.Status = DBCommandStatus.Failed;
                             addSongAttachmentResult.Comments = "Failed to add the song attachment." + Environment.NewLine + DB_Result.GetErrorMessage (getItemResult);
+                            if (commit)
+                                Rollback ();
                         }
                     }
                     else
@@ -97,6 +102,8 @@ namespace alraFen.liveChord.liveLib.Data
                         addSongAttachmentResult.Status = DBCommandStatus.Failed;
                         addSongAttachmentResult.Comments = "Failed to add the song attachment." + Environment.NewLine +
                                                             "No records were affected.";
+                        if (commit)
+                            Rollback ();
                     }
                 }
                 else
@@ -114,6 +121,9 @@ namespace alraFen.liveChord.liveLib.Data
                                                    Utils.FormatExceptionMessage (ex, false);
 
                 Logger.WriteToLog (Utils.FormatExceptionMessage (ex, true));
+
+                if (startedTransaction)
+                    Rollback ();
             }
 
             return addSongAttachmentResult;
@@ -419,8 +429,9 @@ namespace alraFen.liveChord.liveLib.Data
                                      "SongAttachmentDefault = @ATTACHMENT_DEFAULT, SongAttachmentStartVolume = @START_VOLUME, SongAttachmentMuted = @MUTED WHERE SongAttachmentID = @ATTACHMENT_ID";
 
                 // This reuses the class-level dbCommand, which must already exist; parameters from
-                // an earlier use are not cleared here, unlike in UpdateSongAttachmentVolume.
+                // an earlier use are cleared here, as in UpdateSongAttachmentVolume.
                 dbCommand.CommandText = cmdText;
+                dbCommand.Parameters.Clear ();
 
                 if (transaction != null)
                     dbCommand.Transaction = transaction;
