@@ -332,7 +332,7 @@ namespace alraFen.liveChord.liveLib.Data
                         // marked as failed.
                         if (ansO != null)
                         {
-                            int id = Convert.ToInt32(ansO);
+                            int id = songAlternate.SongAlternateID;
                             if (id > -1)
                             {
                                 DB_Result results = GetSongAlternateById(id);
@@ -439,6 +439,7 @@ namespace alraFen.liveChord.liveLib.Data
             }
             catch (Exception e)
             {
+                Rollback();
                 System.Windows.Forms.MessageBox.Show("Unable to save song set.\n\n" + e.Message + "\n\n" + e.StackTrace);
             }
             return newID;
@@ -505,6 +506,7 @@ namespace alraFen.liveChord.liveLib.Data
             }
             catch (Exception e)
             {
+                Rollback();
                 System.Windows.Forms.MessageBox.Show("Unable to save song set song.\n\n" + e.Message + "\n\n" + e.StackTrace);
             }
             return newID;
