@@ -546,6 +546,7 @@ namespace alraFen.liveChord.liveLib.Data
             }
             catch (Exception ex)
             {
+                Rollback();
                 System.Windows.Forms.MessageBox.Show("An error has occurred.\n\n" + ex.Message);
             }
 
@@ -823,6 +824,7 @@ namespace alraFen.liveChord.liveLib.Data
             }
             catch (Exception ex)
             {
+                this.Rollback();
                 System.Windows.Forms.MessageBox.Show("Unable to add the config item.\n\n" + ex.Message + "\n\n" + ex.StackTrace);
             }
 
