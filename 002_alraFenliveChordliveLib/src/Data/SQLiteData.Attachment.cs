@@ -177,7 +177,7 @@ namespace alraFen.liveChord.liveLib.Data
 					for (int counter = 0; counter < songAttributes.Count; counter++)
 					{
 						// Each insert has its own try, so one bad attribute does not stop the
-						// rest. Failures are only collected in errorString and logged.
+						// rest. Failures are collected in errorString and reported in the result.
 						try
 						{
 							sql = "INSERT INTO SongAttributes (SongID, SongAttributeID) " +
@@ -209,6 +209,12 @@ namespace alraFen.liveChord.liveLib.Data
 												"Please refer to the application log at: " + System.Environment.NewLine +
 												Common.logFile + ".";
 						}
+					}
+
+					if (errorString.Length > 0)
+					{
+						result.Status = Classes.DBCommandStatus.Failed;
+						result.Comments = errorString;
 					}
 				}
 			}
