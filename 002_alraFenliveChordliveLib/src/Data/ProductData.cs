@@ -503,7 +503,7 @@ namespace alraFen.liveChord.liveLib.Data
 
 			// The version text is parsed as a number, so "2.3" becomes 2.3. Only versions above
 			// 2.1 get a DB_Version config row.
-			double dbVersion                                             = double.Parse(version);
+			double dbVersion                                             = double.Parse(version, System.Globalization.CultureInfo.InvariantCulture);
 
 			if(dbVersion > 2.1)
 			{

@@ -1072,7 +1072,7 @@ namespace alraFen.liveChord.liveLib.Data
             // The version string is parsed before the try block, so a null or non-numeric version
             // throws to the caller instead of producing a Failed result, and the later
             // empty-version check is never reached with null.
-            double passedVersion = double.Parse(version);
+            double passedVersion = double.Parse(version, System.Globalization.CultureInfo.InvariantCulture);
             
             try
             {

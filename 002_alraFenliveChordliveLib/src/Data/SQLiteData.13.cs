@@ -491,7 +491,7 @@ namespace alraFen.liveChord.liveLib.Data
 			DB_Result res = new DB_Result();
 			SQLiteDataReader rdr = null;
 			SQLiteCommand cmd = null;
-			double dVersion = Double.Parse(version);
+			double dVersion = Double.Parse(version, System.Globalization.CultureInfo.InvariantCulture);
 			String sql = "";
 
 			try

@@ -334,7 +334,7 @@ namespace alraFen.liveChord.liveLib.Data
 
 			// The version must parse as a number. This line runs before the try, so a null or
 			// non-numeric version throws to the caller instead of being reported in the result.
-			double dVersion = double.Parse(version);
+			double dVersion = double.Parse(version, System.Globalization.CultureInfo.InvariantCulture);
 
 			try
 			{
