@@ -1030,7 +1030,8 @@ namespace alraFen.liveChord.liveLib.Data
                     }
                     else
                     {
-                        sqlStatement += " AND ";
+                        int whereNdx = sqlStatement.IndexOf("WHERE") + 5;
+                        sqlStatement = sqlStatement.Substring(0, whereNdx) + " (" + sqlStatement.Substring(whereNdx) + ") AND ";
                     }
                     sqlStatement += "SongID in (SELECT SongID FROM SongAttributes sas JOIN SongAttribute sa ON sas.SongAttributeID = sa.SongAttributeID WHERE ";
                     
