@@ -314,6 +314,7 @@ namespace alraFen.liveChord.liveLib.Data
             {
                 // Errors are shown to the user straight away instead of being returned. The caller
                 // sees only -1.
+                this.Rollback();
                 MessageBox.Show("Unable to add the QuickMessage.\n\n" + ex.Message + "\n\n" + ex.StackTrace);
             }
 
