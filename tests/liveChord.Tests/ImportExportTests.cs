@@ -97,6 +97,12 @@ namespace liveChord.Tests
                     new object[] { song.Title, song.SubTitle, song.SongKey, song.Tempo, song.Artist, song.AlbumName, song.Copyright });
                 Assert.Equal("[G]Amazing [C]grace how [G]sweet" + System.Environment.NewLine, AddToLibrary(form, result).Body);
             }
+
+            // A long chart gets a page break after every 13 lines.
+            File.WriteAllText(path, "{title:Long}\n" + string.Concat(Enumerable.Range(1, 40).Select(i => "[G]Line " + i + "\n")));
+            string[] pages = ((Song)Import(path).Results.Single()).Body.Split(new[] { "{newpage:}" }, System.StringSplitOptions.None);
+            Assert.Equal(4, pages.Length);
+            Assert.All(pages, page => Assert.InRange(page.Split('\n').Count(line => line.Trim().Length > 0), 1, 13));
         }
 
         [Fact]
@@ -106,10 +112,12 @@ namespace liveChord.Tests
             using (MainForm form = new MainForm())
             {
                 Song song = Sample(form);
+                song.Body = "{socom:Play softly}" + System.Environment.NewLine + song.Body;
                 foreach (string file in new[] { "Silent Night.txt", "Silent Night.rtf" })
                 {
                     Song back = AddToLibrary(form, Import(Export(song, file)));
                     Assert.Equal("Silent Night", back.Title);
+                    Assert.Contains("Play softly", back.Body);
                     Assert.Contains("Round Yon Virgin Moth", back.Body);
                     Assert.DoesNotContain(@"\rtf", back.Body);
                 }
@@ -212,8 +220,13 @@ namespace liveChord.Tests
                 Assert.Equal(Path.Combine(Common.MediaFolder, "Rocky Top", "click.mp3"), song.SongAttachments.Single().FileName);
                 Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(song.SongAttachments.Single().FileName));
 
+                // A file of a chart's name in the home folder is the user's own, and stays.
+                string own = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "Chart 0.lcc");
+                File.WriteAllBytes(own, new byte[] { 9 });
                 IOResult result = Import(bundle);
                 Assert.True(result.Successful, result.Comments);
+                Assert.Equal(new byte[] { 9 }, File.ReadAllBytes(own));
+                File.Delete(own);
                 Assert.Equal(new[] { "Blue Moon", "Foggy Mountain" }, result.Results.Cast<Song>().Select(s => s.Title));
                 form.AddImportedSong(result);
                 form.SearchLibrary("");

@@ -68,7 +68,11 @@ namespace liveChord.Tests
                 {
                     Select(settings, "Presentation");
                     Find<DevExpress.XtraEditors.ColorEdit>(settings, "ceChordColor").Color = colour;
+                    // Leaving the page for its category saves it; Save then closes the dialog.
+                    TreeView tree = Find<TreeView>(settings, "tvOptions");
+                    tree.SelectedNode = tree.Nodes["Properties"];
                     Find<Button>(settings, "btnSave").PerformClick();
+                    Assert.Equal(DialogResult.OK, settings.DialogResult);
                 });
                 // A typed start tag alone marks the page edited; the sample's {soblk:VERSE 1: } no longer starts a section.
                 WhileOpen(options.PerformClick, settings =>

@@ -60,6 +60,11 @@ namespace liveChord.Tests
                 Assert.Contains(">6m<", Html(form));
                 Assert.Contains(">5sus<", Html(form));
                 Assert.DoesNotContain(">G#m<", Html(form));
+
+                // A key that no scale holds, such as a chart's minor key, leaves the chords as written.
+                form.CurrentSong.SongKey = "Am";
+                form.SetSongKey("G");
+                Assert.Contains(">F#m<", Html(form));
             }
         }
     }
