@@ -325,34 +325,21 @@ namespace alraFen.liveChord.liveLib.Data
                     // no change.
                     if (dbResult.NumRecordsAffected == 1)
                     {
-                        cmdText = "SELECT MAX(SongAlternateID) FROM SongAlternate";
-                        dbCommand.CommandText = cmdText;
-                        object ansO = dbCommand.ExecuteScalar();
-                        // A null scalar means the table returned no value, and the result is
-                        // marked as failed.
-                        if (ansO != null)
+                        int id = songAlternate.SongAlternateID;
+                        if (id > -1)
                         {
-                            int id = songAlternate.SongAlternateID;
-                            if (id > -1)
+                            DB_Result results = GetSongAlternateById(id);
+                            if (DB_Result.ValidateResult(results) > 0)
                             {
-                                DB_Result results = GetSongAlternateById(id);
-                                if (DB_Result.ValidateResult(results) > 0)
-                                {
-                                    Commit();
-                                    dbResult.Results.Add(results.Results[0] as object);
-                                    dbResult.Comments = "The SongAlternate was successfully updated.";
-                                    dbResult.Status = DBCommandStatus.Success;
-                                }
-                                else
-                                {
-                                    dbResult.Comments = results.Comments;
-                                    dbResult.Status = DBCommandStatus.Failed;
-                                }
+                                Commit();
+                                dbResult.Results.Add(results.Results[0] as object);
+                                dbResult.Comments = "The SongAlternate was successfully updated.";
+                                dbResult.Status = DBCommandStatus.Success;
                             }
                             else
                             {
+                                dbResult.Comments = results.Comments;
                                 dbResult.Status = DBCommandStatus.Failed;
-                                dbResult.Comments = "No records were created.";
                             }
                         }
                         else
