@@ -338,6 +338,7 @@ namespace alraFen.liveChord.liveLib.Data
                             }
                             else
                             {
+                                Rollback();
                                 dbResult.Comments = results.Comments;
                                 dbResult.Status = DBCommandStatus.Failed;
                             }
