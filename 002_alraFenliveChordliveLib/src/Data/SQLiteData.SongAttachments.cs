@@ -18,7 +18,6 @@ namespace alraFen.liveChord.liveLib.Data
         public DB_Result AddSongAttachment (SongAttachment songAttachment, bool showStatus, bool commit)
         {
             DB_Result addSongAttachmentResult = new DB_Result ();
-            bool startedTransaction = false;
 
             try
             {
@@ -48,10 +47,7 @@ namespace alraFen.liveChord.liveLib.Data
                 // The transaction is started after the parameters are bound but before the command
                 // is tied to it, so the transaction check below sees the new transaction.
                 if (commit)
-                {
                     StartTransaction ();
-                    startedTransaction = true;
-                }
 
                 if (transaction != null)
                     dbCommand.Transaction = transaction;
@@ -122,7 +118,7 @@ namespace alraFen.liveChord.liveLib.Data
 
                 Logger.WriteToLog (Utils.FormatExceptionMessage (ex, true));
 
-                if (startedTransaction)
+                if (commit)
                     Rollback ();
             }
 
