@@ -54,6 +54,15 @@ namespace alraFen.liveChord.Properties
             }
         }
 
+        internal static byte[] Arial
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("Arial", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+
         internal static byte[] Everson_Latin
         {
             get

@@ -98,7 +98,7 @@ namespace alraFen.liveChord.Classes
                     failures += "Failed to install font." + Environment.NewLine + liveLib.Classes.AppResult.GetMessage(writeResult);
                 }
                 fontPath = System.IO.Path.Combine(folderPath, "Arial.ttf");
-                writeResult = InstallFont(fontPath, Properties.Resources.Anonymous);
+                writeResult = InstallFont(fontPath, Properties.Resources.Arial);
                 if (!AppResult.VerifyResult(writeResult))
                 {
                     failures += "Failed to install font." + Environment.NewLine + liveLib.Classes.AppResult.GetMessage(writeResult);
