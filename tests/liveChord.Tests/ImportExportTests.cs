@@ -236,6 +236,8 @@ namespace liveChord.Tests
                 ProductData pd = new ProductData();
                 pd.Open(single, false);
                 Assert.Equal(0, DB_Result.ValidateResult(pd.GetProductUsages()));
+                // A package's song can be removed, as a library song can.
+                Assert.Equal("Song \"Rocky Top\" was successfully deleted.", pd.RemoveSong(1, "Rocky Top").Comments);
                 pd.Close();
             }
         }

@@ -301,6 +301,19 @@ namespace alraFen.liveChord.liveLib.Data
 							
 							#endregion
 
+							#region SongSetSongs
+
+							// The set tables the song trigger and RemoveSongFromSongSets clear.
+							dbCommand.CommandText                        = "CREATE TABLE [SongSetSongs] ([Object_ID] INTEGER  NOT NULL PRIMARY KEY AUTOINCREMENT,[SongSetID] INTEGER  NULL,[SongSetSongID] INTEGER  NULL,[SongSetSongKey] VARCHAR(10)  NULL,[SongSetSongTempo] INTEGER  NULL,[SongSetSongLyricSize] INTEGER  NULL,[SongSetSongChordSize] INTEGER  NULL,[SongSetSongSegmentTitleSize] INTEGER  NULL,[SongSetSongShowMetronome] BOOLEAN  NULL,[SongSetSongTiming] VARCHAR(10)  NULL,[SongSetSongOrder] INTEGER  NULL,[SongSetSongDefault] BOOLEAN NULL,[SongSetSongNotes] NVARCHAR(1024) NULL)";
+
+							dbCommand.ExecuteNonQuery();
+
+							dbCommand.CommandText                        = "CREATE TABLE [SongSetAlternateSongs] ([Object_ID] INTEGER  NOT NULL PRIMARY KEY AUTOINCREMENT,[SongSetID] INTEGER NOT NULL,[SongSetAlternateSongID] INTEGER NOT NULL,[SongSetSongKey] VARCHAR(10) NULL,[SongSetSongTempo] INTEGER  NULL,[SongSetSongLyricSize] INTEGER  NULL,[SongSetSongChordSize] INTEGER  NULL,[SongSetSongSegmentTitleSize] INTEGER  NULL,[SongSetSongShowMetronome] BOOLEAN  NULL,[SongSetSongTiming] VARCHAR(10)  NULL,[SongSetSongOrder] INTEGER  NULL,[SongSetSongDefault] BOOLEAN NULL,[SongSetSongNotes] NVARCHAR(1024) NULL)";
+
+							dbCommand.ExecuteNonQuery();
+
+							#endregion
+
 							#region SongAttribute
 
 							dbCommand.CommandText                        = "CREATE TABLE [SongAttribute] ( "
