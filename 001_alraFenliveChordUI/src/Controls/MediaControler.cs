@@ -760,6 +760,12 @@ namespace alraFen.liveChord.UI.Controls
         /// <param name="muted"></param>
         private void SetLineMuted(Boolean muted)
         {
+            // As in SetLineVolume, a mute state mirrored from the device is not written back.
+            if (this.avoidEvents)
+            {
+                return;
+            }
+
             try
             {
                 if (volumeControllable)
