@@ -230,7 +230,7 @@ namespace alraFen.liveChord.liveLib.Data
         }
 
         /// <summary>
-        /// Update the default volume of a file attachment.
+        /// Update the default volume and mute of a file attachment.
         /// </summary>
         /// <param name="songID">SongID to Update.</param>
         /// <param name="attachmentID">attachmentID to Update.</param>
@@ -248,11 +248,14 @@ namespace alraFen.liveChord.liveLib.Data
                     this.dbCommand = new SQLiteCommand(this.dbConn);
                 }
 
-                // All three values are ints, so they go into the SQL text as plain numbers. The
-                // WHERE needs both the attachment ID and the song ID to match.
+                // The three ints go into the SQL text as plain numbers, and muted as a parameter.
+                // The WHERE needs both the attachment ID and the song ID to match.
                 this.dbCommand.CommandText = "UPDATE SongAttachment SET SongAttachmentStartVolume = " + volume +
+                                             ", SongAttachmentMuted = @MUTED" +
                                              " WHERE SongAttachmentID = " + attachmentID +
                                              " AND SongAttachmentSongID = " + songID;
+                this.dbCommand.Parameters.Clear();
+                this.dbCommand.Parameters.AddWithValue("MUTED", muted);
 
                 // This returns the number of rows changed, which is 0 when the pair does not match
                 // any row.

@@ -450,9 +450,9 @@ namespace alraFen.liveChord.liveLib.Data
         }
 
         /// <summary>
-        /// Sets the start volume of one attachment, matched on both attachment and song so a
-        /// mismatched pair changes nothing. It returns the affected row count, or -1 when either ID
-        /// is negative.
+        /// Sets the start volume and mute of one attachment, matched on both attachment and song so
+        /// a mismatched pair changes nothing. It returns the affected row count, or -1 when either
+        /// ID is negative.
         /// </summary>
         public int UpdateSongAttachmentVolume (int songID, int attachmentID, int volume, bool muted)
         {
@@ -464,13 +464,13 @@ namespace alraFen.liveChord.liveLib.Data
                 if (dbCommand == null)
                     dbCommand = new SQLiteCommand (dbConn);
 
-                dbCommand.CommandText = "UPDATE SongAttachment SET SongAttachmentStartVolume = @START_VOLUME WHERE SongAttachmentID = @ATTACHMENT_ID" +
+                dbCommand.CommandText = "UPDATE SongAttachment SET SongAttachmentStartVolume = @START_VOLUME, SongAttachmentMuted = @MUTED WHERE SongAttachmentID = @ATTACHMENT_ID" +
                                         " AND SongAttachmentSongID = @ATTACHMENT_SONG_ID"; 
                 // The parameters are cleared because the shared command may still hold ones from
                 // an earlier statement.
                 dbCommand.Parameters.Clear ();
-                // muted is accepted but not written; only the volume column changes.
                 dbCommand.Parameters.AddWithValue ("START_VOLUME", volume);
+                dbCommand.Parameters.AddWithValue ("MUTED", muted);
                 dbCommand.Parameters.AddWithValue ("ATTACHMENT_ID", attachmentID);
                 dbCommand.Parameters.AddWithValue ("ATTACHMENT_SONG_ID", songID);
                 returnValue = dbCommand.ExecuteNonQuery ();
