@@ -141,6 +141,16 @@ namespace liveChord.Tests
                         Assert.True(summary.Visible);
                         Assert.Equal("Agenda sent to 2 recipients.", summary.Text);
                         Assert.Contains("Successfully sent 2 message(s).", (string)summary.Tag);
+
+                        // Sent once more and cancelled at once: no one gets it.
+                        Call(form, "btnSend_Click");
+                        Call(form, "btnCancel_Click");
+                        while (worker.IsBusy && DateTime.Now < deadline)
+                        {
+                            Application.DoEvents();
+                            Thread.Sleep(20);
+                        }
+                        Assert.Equal("Agenda sent to 0 recipients.", summary.Text);
                     }
                 }
                 Assert.False(Directory.Exists(Common.TempFolder));

@@ -762,10 +762,24 @@ namespace alraFen.liveChord.UI.Forms
                         // earlier PDFs.
                         foreach (MailAddress mailAddress in to)
                         {
+                            // Cancel stops before the next recipient; the summary counts those
+                            // sent so far.
+                            if (this.backgroundWorker.CancellationPending)
+                            {
+                                e.Cancel = true;
+                                break;
+                            }
+
                             message.To.Clear();
 
                             message.To.Add(mailAddress);
 
+                            // The earlier recipient's attachments are disposed, which closes
+                            // their PDFs, before they are cleared.
+                            foreach (Attachment attachment in message.Attachments)
+                            {
+                                attachment.Dispose();
+                            }
                             message.Attachments.Clear();
 
                             // The contact found by address decides whether chords are attached,
@@ -858,6 +872,11 @@ namespace alraFen.liveChord.UI.Forms
                 Logger.WriteToLog(exMessage);
                 MessageBox.Show("Unaible to send the agenda." + Environment.NewLine +
                     "More information may be available in the application log located at: " + Common.logFile + ".", "liveChord - Send Agendas", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                // Disposing the message closes the last attachments, so the PDFs can be cleaned up.
+                message.Dispose();
             }
         }
 
