@@ -146,11 +146,34 @@ namespace liveChord.Tests
                     Assert.Equal(extra.Left + extra.Width / 2 - popup.Width / 2, popup.Left);
 
                     Assert.True(WaitFor(() => !popup.Visible, 3000));
+
+                    // Placed at the bottom left, and beneath the title at the right of a display that does not
+                    // start at X zero, it stays whole on this display.
+                    Common.MessagePopupLocation.Location = MessagePopupLocations.BottomLeft;
+                    extra.ShowMessage("Bottom left");
+                    Assert.Equal(new[] { extra.Left, extra.Height - popup.Height - 25 }, new[] { popup.Left, popup.Top });
+                    extra.Left += 200;
+                    Common.MessagePopupLocation.Location = MessagePopupLocations.BeneathTitleRight;
+                    extra.ShowMessage("Beneath the title");
+                    Assert.Equal(extra.Right, popup.Right);
+
+                    // A desktop image that cannot be read is reported, and the display still shows messages.
+                    File.WriteAllText(Common.DesktopImage, "not an image");
+                    System.Windows.Forms.Timer ok = new System.Windows.Forms.Timer { Interval = 100 };
+                    ok.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) f.DialogResult = DialogResult.OK; };
+                    ok.Start();
+                    using (SecondaryForm unreadable = new SecondaryForm(extra.Display))
+                    {
+                        ok.Stop();
+                        unreadable.ShowMessage("Still shown");
+                        Assert.Contains(Application.OpenForms.OfType<MessagePopupForm>(), p => p.Visible && p.Message == "Still shown");
+                    }
                 }
             }
             finally
             {
                 Common.MessagePopupDuration = duration;
+                Common.MessagePopupLocation.Location = MessagePopupLocations.LowerThird;
             }
         }
 
@@ -185,6 +208,7 @@ namespace liveChord.Tests
                 Common.AutoSaveVolumeChange = false;
                 VolumeControler volume = Find<VolumeControler>(player, "volumeControler1");
                 volume.VolumeLevel = 35;
+                volume.Muted = true;
                 volume.ContextMenuStrip.Items["tsmSaveAsStartVolume"].PerformClick();
                 volume.VolumeLevel = 90;
                 Assert.Equal(0.9f, device.MasterVolumeLevelScalar, 3);
@@ -192,6 +216,7 @@ namespace liveChord.Tests
 
                 form.ShowSong(Common.songData.GetSong(song.SongID));
                 Assert.Equal(35, form.CurrentSong.SongAttachments.Single().StartVolume);
+                Assert.True(form.CurrentSong.SongAttachments.Single().Muted);
                 Assert.True(WaitFor(() => player.VolumeLevel == 35, 3000));
                 Assert.Equal(0.35f, device.MasterVolumeLevelScalar, 3);
 

@@ -63,9 +63,8 @@ namespace alraFen.liveChord.UI.Forms
 
                 this.ConfigureForm();
 
-                // Any exception in this block is logged and reported, and every step after it,
-                // including creating the popup form, is skipped.
-                pbDesktopImage.Image = Image.FromFile(Common.DesktopImage);
+                // Any exception in this block is logged and reported, and every step after it is
+                // skipped, so the desktop image, which may be missing or unreadable, is loaded last.
                 this.songBrowser.Dock = DockStyle.Fill;
                 pbDesktopImage.Dock = DockStyle.Fill;
                 this.clockTimer.Start();
@@ -79,6 +78,7 @@ namespace alraFen.liveChord.UI.Forms
                 // first. A 1920 × 1080 display gives a 1536 × 108 popup.
                 this.messagePopupForm.Width = Convert.ToInt32(Math.Round(this.Width * .8));
                 this.messagePopupForm.Height = Convert.ToInt32(Math.Round(this.Height * .1));               
+                pbDesktopImage.Image = Image.FromFile(Common.DesktopImage);
             }
             catch (Exception ex)
             {
@@ -463,13 +463,13 @@ namespace alraFen.liveChord.UI.Forms
                 (Common.MessagePopupLocation.Location == MessagePopupLocations.BottomCenter) { height = this.Height; locX = this.Location.X; }
 
             else if 
-                (Common.MessagePopupLocation.Location == MessagePopupLocations.BottomLeft) { height = this.Height; locX = this.Location.X - this.messagePopupForm.Width; }
+                (Common.MessagePopupLocation.Location == MessagePopupLocations.BottomLeft) { height = this.Height; locX = this.Location.X; }
 
             else if (Common.MessagePopupLocation.Location == MessagePopupLocations.BeneathTitle)
             { height = this.Location.Y + this.messagePopupForm.Height; locX = this.Location.X; }
 
             else if 
-                (Common.MessagePopupLocation.Location == MessagePopupLocations.BeneathTitleRight) { height = this.Location.Y + this.messagePopupForm.Height; locX = this.Width - this.messagePopupForm.Width; }
+                (Common.MessagePopupLocation.Location == MessagePopupLocations.BeneathTitleRight) { height = this.Location.Y + this.messagePopupForm.Height; locX = this.Location.X + this.Width - this.messagePopupForm.Width; }
 
             else if
                 (Common.MessagePopupLocation.Location == MessagePopupLocations.StatusBar) { height = this.Location.Y + this.messagePopupForm.Height; }
@@ -478,10 +478,11 @@ namespace alraFen.liveChord.UI.Forms
                 (Common.MessagePopupLocation.Location == MessagePopupLocations.Middle) { height = Convert.ToInt32(Math.Round((this.Height * .5), 0)); }
 
             // A negative Y becomes 25. A popup that would run past the form's height is moved up
-            // to Height − 25, so BottomCenter on a 1080-high form gives 1055.
+            // to end 25 above it, so BottomCenter on a 1080-high form with a 108-high popup gives
+            // 947.
             if (height < 0) { height = 25; }
 
-            if (height + this.messagePopupForm.Height > this.Height) { height = this.Height - 25; }
+            if (height + this.messagePopupForm.Height > this.Height) { height = this.Height - this.messagePopupForm.Height - 25; }
 
             this.messagePopupForm.Location = new Point(locX, height);
             this.messagePopupForm.Show(new Point(locX, height));
